@@ -1,0 +1,88 @@
+using System;
+using Pchp.Core;
+using Pchp.Core.Dynamic;
+using Pchp.Core.Reflection;
+using Pchp.Library;
+namespace Scripts
+{
+#pragma warning disable 1591
+
+	[global::Pchp.Core.ScriptAttribute("polacz.php", 637917639036641099L)]
+	public abstract class polacz_php
+	{
+		public static long Run(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, global::System.RuntimeTypeHandle self)
+		{
+			ctx.OnInclude<polacz_php>();
+			// These values go into the caller's locals array, so a script that includes this one
+			// sees them as its own variables.
+			locals.SetItemValue(new IntStringKey("host"), (PhpValue)("localhost"));
+			locals.SetItemValue(new IntStringKey("db_login"), (PhpValue)("root"));
+			locals.SetItemValue(new IntStringKey("db_haslo"), (PhpValue)(""));
+			locals.SetItemValue(new IntStringKey("db_name"), (PhpValue)("inzynieria"));
+			// Returning 1 gives the include the same value PHP returns for an included file
+			// without its own return.
+			return 1;
+		}
+		public static global::Pchp.Core.PhpValue Main(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, global::System.RuntimeTypeHandle self) => (global::Pchp.Core.PhpValue)Run(ctx, locals, @this, self);
+	}
+
+	[global::Pchp.Core.ScriptAttribute("pousunieciu.php", 637917905724144278L)]
+	public abstract class pousunieciu_php
+	{
+		public static long Run(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, global::System.RuntimeTypeHandle self)
+		{
+			ctx.OnInclude<pousunieciu_php>();
+			// The session must be started before ctx.Session is read for the flags below.
+			global::Pchp.Library.Session.session_start(ctx, (global::Pchp.Core.PhpArray)null);
+			if ( ! global::Pchp.Core.Operators.offsetExists(ctx.Session, ("udaneusuniecie")))
+			{
+				global::Pchp.Library.Web.header(ctx, "Location: fantastyka_usun.php", true, (int)0);
+				// Ending the script here keeps the confirmation page from being sent along with
+				// the Location header.
+				throw new global::Pchp.Core.ScriptDiedException();
+			}
+			// The flag is removed before any output, so it works once: a reload after this point
+			// redirects instead of confirming again.
+			ctx.Session.UnsetValue(new IntStringKey("udaneusuniecie"));
+			global::Pchp.Core.Operators.Echo("\n<!DOCTYPE HTML>\n<html lang=\"pl\">\n<head>\n<meta charset=\"utf-8\" />\n<meta http-equiv=\"X-UA-Compatible\" content=\"IE=edge,chrome=1\" />\n<title>Dodano</title>\n</head>\n\n<body>\nDodano grę!\n\n<a href=index_admin.php>Powrót!</a>\n\n\n\n\n", ctx);
+			// The stored error is shown only when present and is not unset here, so it stays in
+			// the session and appears again on later visits.
+			if (global::Pchp.Core.Operators.offsetExists(ctx.Session, ("blad")))
+			{
+				global::Pchp.Core.Operators.Echo(((PhpHashtable)ctx.Session)["blad"], ctx);
+			}
+			return 1;
+		}
+		public static global::Pchp.Core.PhpValue Main(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, global::System.RuntimeTypeHandle self) => (global::Pchp.Core.PhpValue)Run(ctx, locals, @this, self);
+	}
+
+	[global::Pchp.Core.ScriptAttribute("register.php", 637915779785466204L)]
+	public abstract class register_php
+	{
+		public static long Run(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, global::System.RuntimeTypeHandle self)
+		{
+			ctx.OnInclude<register_php>();
+			global::Pchp.Library.Session.session_start(ctx, (global::Pchp.Core.PhpArray)null);
+			// Visitors without the sign-up flag get a redirect to the login page.
+			if ( ! global::Pchp.Core.Operators.offsetExists(ctx.Session, ("udanarejestracja")))
+			{
+				global::Pchp.Library.Web.header(ctx, "Location: logowanie.php", true, (int)0);
+			}
+			else
+			{
+				// The sign-up flag is cleared on first display, so the thank-you state lasts for
+				// one request.
+				ctx.Session.UnsetValue(new IntStringKey("udanarejestracja"));
+			}
+			global::Pchp.Core.Operators.Echo("\n<!DOCTYPE HTML>\n<html lang=\"pl\">\n<head>\n<meta charset=\"utf-8\" />\n<meta http-equiv=\"X-UA-Compatible\" content=\"IE=edge,chrome=1\" />\n<title>Zarejestrowano</title>\n</head>\n\n<body>\nDziekujemy za rejestracje\n\n<a href=logowanie.php>Zaloguj się!</a>\n\n\n\n\n", ctx);
+			if (global::Pchp.Core.Operators.offsetExists(ctx.Session, ("blad")))
+			{
+				global::Pchp.Core.Operators.Echo(((PhpHashtable)ctx.Session)["blad"], ctx);
+			}
+			return 1;
+		}
+		public static global::Pchp.Core.PhpValue Main(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, global::System.RuntimeTypeHandle self) => (global::Pchp.Core.PhpValue)Run(ctx, locals, @this, self);
+	}
+
+#pragma warning restore 1591
+}

@@ -1,0 +1,189 @@
+namespace a
+{
+    using System;
+    using Pchp.Core;
+    using Pchp.Core.Dynamic;
+    using @string = Pchp.Core.PhpString;
+
+    [Pchp.Core.ScriptAttribute(@"fantastyka_dodaj.php", 637917896218787047L)]
+    public abstract class fantastyka_dodaj_php
+    {
+        public static long Main(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, System.RuntimeTypeHandle callerType)
+        {
+            ctx.OnInclude<global::a.fantastyka_dodaj_php>(); // fantastyka_dodaj.php
+
+
+            global::Pchp.Library.Session.session_start(ctx, null);
+            if (global::Pchp.Core.Operators.offsetExists(ctx.Post, "tytul"))
+            {
+                locals.SetItemValue(new global::Pchp.Core.IntStringKey("wszystko_OK"), PhpValue.True);
+                locals.SetItemValue(new IntStringKey("tytul"), ((global::Pchp.Core.PhpHashtable)ctx.Post)[new IntStringKey("tytul")].GetValue().DeepCopy());
+                if (
+                   (global::Pchp.Library.StringsCore.strlen(global::Pchp.Core.Convert.ToPhpString(((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("tytul")], ctx)) < 1L
+                   )
+                   || (global::Pchp.Library.StringsCore.strlen(global::Pchp.Core.Convert.ToPhpString(((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("tytul")], ctx)) > 100L
+                   )
+                 )
+                {
+                    locals.SetItemValue(new global::Pchp.Core.IntStringKey("wszystko_OK"), PhpValue.False);
+                    ctx.Session.SetItemValue(new global::Pchp.Core.IntStringKey("e_tytul"), (global::Pchp.Core.PhpValue)(global::Pchp.Core.PhpValue.Create("Pole nie może być puste!")));
+                }
+                locals.SetItemValue(new IntStringKey("autor"), ((global::Pchp.Core.PhpHashtable)ctx.Post)[new IntStringKey("autor")].GetValue().DeepCopy());
+                if (
+                   (global::Pchp.Library.StringsCore.strlen(global::Pchp.Core.Convert.ToPhpString(((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("autor")], ctx)) < 1L
+                   )
+                   || (global::Pchp.Library.StringsCore.strlen(global::Pchp.Core.Convert.ToPhpString(((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("autor")], ctx)) > 100L
+                   )
+                 )
+                {
+                    locals.SetItemValue(new global::Pchp.Core.IntStringKey("wszystko_OK"), PhpValue.False);
+                    ctx.Session.SetItemValue(new global::Pchp.Core.IntStringKey("e_autor"), (global::Pchp.Core.PhpValue)(global::Pchp.Core.PhpValue.Create("Pole nie może być puste!")));
+                }
+                locals.SetItemValue(new IntStringKey("wydawnictwo"), ((global::Pchp.Core.PhpHashtable)ctx.Post)[new IntStringKey("wydawnictwo")].GetValue().DeepCopy());
+                if (
+                   (global::Pchp.Library.StringsCore.strlen(global::Pchp.Core.Convert.ToPhpString(((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("wydawnictwo")], ctx)) < 1L
+                   )
+                   || (global::Pchp.Library.StringsCore.strlen(global::Pchp.Core.Convert.ToPhpString(((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("wydawnictwo")], ctx)) > 100L
+                   )
+                 )
+                {
+                    locals.SetItemValue(new global::Pchp.Core.IntStringKey("wszystko_OK"), PhpValue.False);
+                    ctx.Session.SetItemValue(new global::Pchp.Core.IntStringKey("e_wydawnictwo"), (global::Pchp.Core.PhpValue)(global::Pchp.Core.PhpValue.Create("Pole nie może być puste!")));
+                }
+                if (ctx.CheckIncludeOnce<global::a.polacz_php>()) global::a.polacz_php.ci(ctx, locals, @this, callerType);
+                locals.SetItemValue(new IntStringKey("polaczenie"), PhpValue.FromClass(new global::Peachpie.Library.MySql.MySqli.mysqli(ctx, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("host")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_login")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_haslo")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_name")].AsString(ctx))));
+                locals.SetItemValue(new global::Pchp.Core.IntStringKey("wynik"), (Pchp.Core.PhpValue)(querySite.Target(querySite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType), @"SELECT * FROM ksiazki")));
+                if (((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("wszystko_OK")] == true)
+                {
+                    var insert = new @string.Blob(7);
+                    insert.Add(@"INSERT INTO ksiazki VALUES (NULL, '");
+                    insert.Add(escapeSite.Target(escapeSite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("tytul")]), ctx);
+                    insert.Add(@"', '");
+                    insert.Add(escapeSite.Target(escapeSite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("autor")]), ctx);
+                    insert.Add(@"', '");
+                    insert.Add(escapeSite.Target(escapeSite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("wydawnictwo")]), ctx);
+                    insert.Add(@"')");
+                    if (insertSite.Target(insertSite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType), new @string(insert)))
+                    {
+                        ctx.Session.SetItemValue(new global::Pchp.Core.IntStringKey("udanedodanie"), (global::Pchp.Core.PhpValue)(global::Pchp.Core.PhpValue.Create(true)));
+                        global::Pchp.Library.Web.header(ctx, @"Location: pododaniu.php", true, 0);
+                    }
+                    else
+                    {
+                        throw new global::Pchp.Library.Spl.Exception(errorSite.Target(errorSite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType)), 0L, null);
+                    }
+                    closeSite.Target(closeSite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType));
+                }
+            }
+
+            ctx.Echo(@"
+<!DOCTYPE HTML>
+<html lang=""pl"">
+<link rel=""stylesheet"" href=""https://stackpath.bootstrapcdn.com/bootstrap/4.5.2/css/bootstrap.min.css"" integrity=""sha384-JcKb8q3iqJ61gNV9KGb8thSsNjpSL0n8PARn9HuZOnIxN0hoP+VmmDGMN5t9UJ0Z"" crossorigin=""anonymous"">
+<head>
+<title>Dodaj płytę</title>
+<meta charset=""utf-8"" />
+<meta http-equiv=""X-UA-Compatible"" content=""IE=edge,chrome=1"" />
+<title>Dodaj</title>
+<style>
+body{
+  background-color: #dddddd;
+}
+.error
+{
+color:red;
+margin-top: 10px;
+margin-bottom: 10px;
+}
+
+</style>
+
+
+</head>
+
+<body>
+<header>
+        <nav class=""navbar navbar-expand-sm navbar-toggleable-sm navbar-primary border-bottom box-shadow mb-3"">
+            <div class=""container"">
+                <a class=""navbar-brand"" asp-area="""" href=""index_admin.php"">Księgarnia</a>
+                <button class=""navbar-toggler"" type=""button"" data-toggle=""collapse"" data-target="".navbar-collapse"" aria-controls=""navbarSupportedContent""
+                        aria-expanded=""false"" aria-label=""Toggle navigation"">
+                    <span class=""navbar-toggler-icon""></span>
+                </button>
+                <div class=""navbar-collapse collapse d-sm-inline-flex justify-content-between"">
+                    <ul class=""navbar-nav flex-grow-1"">
+                        <li class=""nav-item"">
+                            <a class=""nav-link text-dark"" asp-area="""" href=""oferta_admin.php"">Oferta</a>
+                        </li>
+                        <li class=""nav-item"">
+                            <a class=""nav-link text-dark"" asp-area="""" href=""użytkownicy.php"">Zarejestrowani użytkownicy</a>
+                        </li>
+
+                    </ul>
+                    <ul class=""nav justify-content-end"">
+                        <li class=""nav-item"">
+                            <a class=""nav-link text-dark"" asp-area="""" href=""wylogowanie.php"">Wyloguj się</a>
+                        </li>
+                    </ul>
+                </div>
+            </div>
+        </nav>
+    </header>
+
+<form method=""post"">
+
+<center>Tytuł: <br /> <input type=""text"" name=""tytul""/></center><br/>
+
+");
+            if (global::Pchp.Core.Operators.offsetExists(ctx.Session, "e_tytul"))
+            {
+                var titleError = new @string.Blob(3);
+                titleError.Add(@"<div class=""error"">");
+                titleError.Add(((global::Pchp.Core.PhpHashtable)ctx.Session)[new IntStringKey("e_tytul")], ctx);
+                titleError.Add(@"</div>");
+                ctx.Echo(new @string(titleError));
+                ctx.Session.UnsetValue(new global::Pchp.Core.IntStringKey("e_tytul"));
+            }
+
+            ctx.Echo(@"<center>Autor: <br /> <input type=""text"" name=""autor""/></center><br/>
+
+");
+            if (global::Pchp.Core.Operators.offsetExists(ctx.Session, "e_autor"))
+            {
+                var authorError = new @string.Blob(3);
+                authorError.Add(@"<div class=""error"">");
+                authorError.Add(((global::Pchp.Core.PhpHashtable)ctx.Session)[new IntStringKey("e_autor")], ctx);
+                authorError.Add(@"</div>");
+                ctx.Echo(new @string(authorError));
+                ctx.Session.UnsetValue(new global::Pchp.Core.IntStringKey("e_autor"));
+            }
+
+            ctx.Echo(@"
+<center>Wydawnictwo: <br /> <input type=""text"" name=""wydawnictwo""/></center><br/>
+");
+            if (global::Pchp.Core.Operators.offsetExists(ctx.Session, "e_wydawnictwo"))
+            {
+                var publisherError = new @string.Blob(3);
+                publisherError.Add(@"<div class=""error"">");
+                publisherError.Add(((global::Pchp.Core.PhpHashtable)ctx.Session)[new IntStringKey("e_wydawnictwo")], ctx);
+                publisherError.Add(@"</div>");
+                ctx.Echo(new @string(publisherError));
+                ctx.Session.UnsetValue(new global::Pchp.Core.IntStringKey("e_wydawnictwo"));
+            }
+
+            ctx.Echo(@"
+
+<center><input type=""submit"" value=""Dodaj""/></center>
+
+</form>");
+
+            return 1L;
+        }
+        static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam, string, PhpValue>> querySite = global::System.Runtime.CompilerServices.CallSite<Func<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam, string, PhpValue>>.Create(global::Pchp.Core.Dynamic.BinderFactory.InstanceFunction(@"query", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle));
+        static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam, @string, bool>> insertSite = global::System.Runtime.CompilerServices.CallSite<Func<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam, @string, bool>>.Create(global::Pchp.Core.Dynamic.BinderFactory.InstanceFunction(@"query", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(bool).TypeHandle));
+        static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam, string>> errorSite = global::System.Runtime.CompilerServices.CallSite<Func<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam, string>>.Create(global::Pchp.Core.Dynamic.BinderFactory.GetField(@"error", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(string).TypeHandle, global::Pchp.CodeAnalysis.Semantics.AccessMask.Read));
+        static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Action<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam>> closeSite = global::System.Runtime.CompilerServices.CallSite<Action<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam>>.Create(global::Pchp.Core.Dynamic.BinderFactory.InstanceFunction(@"close", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(void).TypeHandle));
+        static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam, PhpValue, PhpValue>> escapeSite = global::System.Runtime.CompilerServices.CallSite<Func<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam, PhpValue, PhpValue>>.Create(global::Pchp.Core.Dynamic.BinderFactory.InstanceFunction(@"real_escape_string", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle));
+        public static PhpValue MainValue(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, System.RuntimeTypeHandle callerType) => ((PhpValue)Main(ctx, locals, @this, callerType));
+    }
+}
