@@ -3,14 +3,14 @@ using Pchp.Core;
 using Pchp.Core.Dynamic;
 using Pchp.Core.Reflection;
 using Pchp.Library;
-namespace Scripts
+namespace a
 {
 #pragma warning disable 1591
 
 	[global::Pchp.Core.ScriptAttribute("polacz.php", 637917639036641099L)]
 	public abstract class polacz_php
 	{
-		public static long Run(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, global::System.RuntimeTypeHandle self)
+		public static long ci(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, global::System.RuntimeTypeHandle self)
 		{
 			ctx.OnInclude<polacz_php>();
 			// These values go into the caller's locals array, so a script that includes this one
@@ -23,7 +23,7 @@ namespace Scripts
 			// without its own return.
 			return 1;
 		}
-		public static global::Pchp.Core.PhpValue Main(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, global::System.RuntimeTypeHandle self) => (global::Pchp.Core.PhpValue)Run(ctx, locals, @this, self);
+		public static global::Pchp.Core.PhpValue Main(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, global::System.RuntimeTypeHandle self) => (global::Pchp.Core.PhpValue)ci(ctx, locals, @this, self);
 	}
 
 	[global::Pchp.Core.ScriptAttribute("pousunieciu.php", 637917905724144278L)]

@@ -2,6 +2,7 @@ using System;
 using Pchp.Core;
 using Pchp.Core.Utilities;
 using A = Pchp.Library;
+using a;
 namespace Peachpie.Web
 {
     [Script("login_admin.php", 637917870295212303L)]
