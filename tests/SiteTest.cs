@@ -1,0 +1,49 @@
+using Microsoft.AspNetCore.Mvc.Testing;
+using MySqlConnector;
+using Xunit;
+
+// The tests share one database, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Bookstore.Tests;
+
+/// <summary>
+/// A browser that keeps its cookies and follows redirects, on the program as Program.cs joins it, with
+/// the database loaded afresh from db/inzynieria.sql before each test.
+/// </summary>
+public abstract class SiteTest
+{
+    const string Database = "Server=localhost;User ID=root;Database=inzynieria;Pooling=false";
+    static readonly WebApplicationFactory<Program> Site = new();
+
+    protected readonly HttpClient Browser = Site.CreateClient();
+
+    protected SiteTest() => Execute(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "../../../../db/inzynieria.sql")));
+
+    /// <summary>The path that the browser ends on, and the page there.</summary>
+    protected Task<(string Path, string Page)> Get(string path) => Read(Browser.GetAsync(path));
+
+    protected Task<(string Path, string Page)> Post(string path, params (string Name, string Value)[] fields) =>
+        Read(Browser.PostAsync(path, new FormUrlEncodedContent(fields.Select(field => KeyValuePair.Create(field.Name, field.Value)))));
+
+    protected Task SignIn() => Post("login.php", ("login", "user1"), ("haslo", "qwerty"));
+
+    protected Task SignInAsAdministrator() => Post("login_admin.php", ("login", "admin1"), ("haslo", "qwerty"));
+
+    /// <summary>The first column of the first row that the query gives.</summary>
+    protected static object Query(string sql) => Execute(sql);
+
+    static object Execute(string sql)
+    {
+        using var connection = new MySqlConnection(Database);
+        connection.Open();
+        return new MySqlCommand(sql, connection).ExecuteScalar();
+    }
+
+    static async Task<(string Path, string Page)> Read(Task<HttpResponseMessage> request)
+    {
+        var response = await request;
+        Assert.Equal(System.Net.HttpStatusCode.OK, response.StatusCode);
+        return (Uri.UnescapeDataString(response.RequestMessage!.RequestUri!.AbsolutePath), await response.Content.ReadAsStringAsync());
+    }
+}
