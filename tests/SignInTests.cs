@@ -18,4 +18,17 @@ public class SignInTests : SiteTest
         (path, _) = await Get("logowanie.php");
         Assert.Equal("/index_zalogowany.php", path);
     }
+
+    [Fact]
+    public async Task Sign_out_empties_the_session()
+    {
+        await SignIn();
+
+        var (path, page) = await Get("wylogowanie.php");
+        Assert.Equal("/index.php", path);
+        Assert.Contains("WITAMY W NASZEJ KSIĘGARNI", page);
+
+        (path, _) = await Get("index_zalogowany.php");
+        Assert.Equal("/logowanie.php", path);
+    }
 }
