@@ -17,14 +17,20 @@ public abstract class SiteTest
     static readonly WebApplicationFactory<Program> Site = new();
 
     protected readonly HttpClient Browser = Site.CreateClient();
+    Uri page;
 
     protected SiteTest() => Execute(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "../../../../db/inzynieria.sql")));
 
     /// <summary>The path that the browser ends on, and the page there.</summary>
     protected Task<(string Path, string Page)> Get(string path) => Read(Browser.GetAsync(path));
 
-    protected Task<(string Path, string Page)> Post(string path, params (string Name, string Value)[] fields) =>
-        Read(Browser.PostAsync(path, new FormUrlEncodedContent(fields.Select(field => KeyValuePair.Create(field.Name, field.Value)))));
+    /// <summary>Posts a form as a browser does from the page that it is on, which it names as the Referer.</summary>
+    protected Task<(string Path, string Page)> Post(string path, params (string Name, string Value)[] fields)
+    {
+        var request = new HttpRequestMessage(HttpMethod.Post, path) { Content = new FormUrlEncodedContent(fields.Select(field => KeyValuePair.Create(field.Name, field.Value))) };
+        request.Headers.Referrer = page;
+        return Read(Browser.SendAsync(request));
+    }
 
     protected Task SignIn() => Post("login.php", ("login", "user1"), ("haslo", "qwerty"));
 
@@ -40,10 +46,11 @@ public abstract class SiteTest
         return new MySqlCommand(sql, connection).ExecuteScalar();
     }
 
-    static async Task<(string Path, string Page)> Read(Task<HttpResponseMessage> request)
+    async Task<(string Path, string Page)> Read(Task<HttpResponseMessage> request)
     {
         var response = await request;
         Assert.Equal(System.Net.HttpStatusCode.OK, response.StatusCode);
-        return (Uri.UnescapeDataString(response.RequestMessage!.RequestUri!.AbsolutePath), await response.Content.ReadAsStringAsync());
+        page = response.RequestMessage!.RequestUri!;
+        return (Uri.UnescapeDataString(page.AbsolutePath), await response.Content.ReadAsStringAsync());
     }
 }

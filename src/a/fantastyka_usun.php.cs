@@ -20,10 +20,15 @@ namespace a
             {
                 locals.SetItemValue(new IntStringKey("tytul"), ((global::Pchp.Core.PhpHashtable)ctx.Post)[new IntStringKey("tytul")].GetValue().DeepCopy());
                 var query = new @string.Blob(3);
-                query.Add(@"DELETE FROM 'ksiazki' WHERE tytul='");
+                query.Add(@"DELETE FROM ksiazki WHERE tytul='");
                 query.Add(escapeSite.Target(escapeSite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("tytul")]), ctx);
                 query.Add(@"'");
                 locals.SetItemValue(new global::Pchp.Core.IntStringKey("query"), (Pchp.Core.PhpValue)(new @string(query)));
+                if (deleteSite.Target(deleteSite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("query")]))
+                {
+                    ctx.Session.SetItemValue(new global::Pchp.Core.IntStringKey("udaneusuniecie"), (global::Pchp.Core.PhpValue)(global::Pchp.Core.PhpValue.Create(true)));
+                    global::Pchp.Library.Web.header(ctx, @"Location: pousunieciu.php", true, 0);
+                }
             }
 
             ctx.Echo(@"
@@ -129,6 +134,7 @@ margin-bottom: 10px;
 
             return 1L;
         }
+        static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam, PhpValue, bool>> deleteSite = global::System.Runtime.CompilerServices.CallSite<Func<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam, PhpValue, bool>>.Create(global::Pchp.Core.Dynamic.BinderFactory.InstanceFunction(@"query", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(bool).TypeHandle));
         static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam, PhpValue, PhpValue>> escapeSite = global::System.Runtime.CompilerServices.CallSite<Func<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam, PhpValue, PhpValue>>.Create(global::Pchp.Core.Dynamic.BinderFactory.InstanceFunction(@"real_escape_string", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle));
         public static PhpValue MainValue(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, System.RuntimeTypeHandle callerType) => ((PhpValue)Main(ctx, locals, @this, callerType));
     }

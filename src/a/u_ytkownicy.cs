@@ -39,7 +39,8 @@ namespace a
             {
                 locals.SetItemValue(new IntStringKey("sql"), (Pchp.Library.Strings.sprintf(ctx, ("DELETE FROM users WHERE UserID = %d"), ((PhpHashtable)(ctx.Post))["UserID"]) is string tmp_0 ? (PhpValue)(tmp_0) : (PhpValue.False)));
                 deleteQuerySite.Target(deleteQuerySite, ((PhpHashtable)(locals))["mysqli"], ctx, new Pchp.Core.Dynamic.CallerTypeParam(callerType), new Pchp.Core.IndirectLocal(locals, ("sql")));
-                Pchp.Library.Web.header(ctx, ("Location: uzytkownicy.php " + ((Pchp.Library.Shell.getenv(ctx, ("HTTP_REFERER")) is string tmp_1) ? (PhpValue)(tmp_1) : (PhpValue.False)).AsString(ctx)), true, default(int));
+                // The page's name is sent percent-encoded, as a Location header holds ASCII alone.
+                Pchp.Library.Web.header(ctx, ("Location: u%C5%BCytkownicy.php"), true, default(int));
             }
 
             locals.SetItemValue(CommonPhpArrayKeys.result, selectQuerySite.Target(selectQuerySite, ((PhpHashtable)(locals))["mysqli"], ctx, new Pchp.Core.Dynamic.CallerTypeParam(callerType), ("SELECT login, email, UserID FROM users ")));

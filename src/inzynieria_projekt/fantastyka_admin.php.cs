@@ -40,9 +40,7 @@ namespace inzynieria_projekt
                 locals.SetItemValue(new IntStringKey("sql"), deleteSql != null ? (PhpValue)deleteSql : PhpValue.False);
                 Query0.Target(Query0, ((PhpHashtable)locals)["mysqli"], ctx, new CallerTypeParam(self), new IndirectLocal(locals, "sql"));
 
-                string referer = Pchp.Library.Shell.getenv(ctx, "HTTP_REFERER");
-                PhpValue refererValue = referer != null ? (PhpValue)referer : PhpValue.False;
-                Pchp.Library.Web.header(ctx, ("Location: fantastyka_admin.php " + refererValue.AsString(ctx)), true, 0);
+                Pchp.Library.Web.header(ctx, "Location: fantastyka_admin.php", true, 0);
             }
             locals.SetItemValue(new IntStringKey("result"), Query1.Target(Query1, ((PhpHashtable)locals)["mysqli"], ctx, new CallerTypeParam(self), ("SELECT tytul, autor, KsiazkaID FROM ksiazki ")));
             Operators.Echo("<table><tr>\n  <th>Tytuł</th>\n  <th>Autor</th>\n  \n  <th> </th>\n  <th> </th>\n</tr>", ctx);
