@@ -206,13 +206,13 @@ namespace Pchp.Core
         /// <summary>$_POST</summary>
         public PhpArray Post { get; } = new();
 
-        /// <summary>$_SERVER</summary>
-        public PhpArray Server { get; } = new();
-
         /// <summary>$_SESSION, there once session_start has run.</summary>
         public PhpArray Session { get; internal set; }
 
         public string Output => output.ToString();
+
+        /// <summary>The connections that the request opened, closed when it ends as PHP closes them.</summary>
+        internal List<IDisposable> Resources { get; } = new();
 
         public void Echo(PhpValue value) => output.Append(value.ToString(this));
 

@@ -147,13 +147,6 @@ namespace Pchp.Library
             return Encoding.UTF8.GetByteCount(text);
         }
     }
-
-    public static class Shell
-    {
-        /// <summary>The process's environment variable, else the request's server variable; null where neither is set.</summary>
-        public static string getenv(Context ctx, string varname) =>
-            Environment.GetEnvironmentVariable(varname) ?? ctx.Server[varname].AsString(ctx);
-    }
 }
 
 namespace Pchp.Library.Spl

@@ -1,14 +1,13 @@
 // Stands in for the Peachpie runtime's mysqli extension (package Peachpie.Library.MySql), which no
 // registry here serves: PHP's mysqli class and functions over the MySqlConnector package.
 using System.Globalization;
-using System.Runtime.CompilerServices;
 using MySqlConnector;
 using Pchp.Core;
 
 namespace Peachpie.Library.MySql.MySqli
 {
     /// <summary>A connection. A failed connection sets connect_errno and connect_error and throws nothing.</summary>
-    public class mysqli
+    public class mysqli : IDisposable
     {
         readonly MySqlConnection connection;
 
@@ -18,7 +17,7 @@ namespace Peachpie.Library.MySql.MySqli
 
         public mysqli(Context ctx, string host = null, string username = null, string passwd = null, string dbname = "", long port = -1, string socket = null, long flags = 0)
         {
-            Functions.LastConnections.AddOrUpdate(ctx, this);
+            ctx.Resources.Add(this);
             // PHP opens a connection of its own for each mysqli, so connections are not pooled.
             var settings = new MySqlConnectionStringBuilder { Server = host, UserID = username, Password = passwd, Database = dbname, Pooling = false };
             if (port > 0) settings.Port = (uint)port;
@@ -58,6 +57,8 @@ namespace Peachpie.Library.MySql.MySqli
             connection.Close();
             return true;
         }
+
+        public void Dispose() => connection.Dispose();
     }
 
     /// <summary>The rows of a query, each given as text, or null for SQL NULL, as mysqli gives them.</summary>
@@ -100,13 +101,10 @@ namespace Peachpie.Library.MySql.MySqli
 
     public static class Functions
     {
-        /// <summary>The last mysqli that each request made, for mysqli_connect_errno.</summary>
-        internal static readonly ConditionalWeakTable<Context, mysqli> LastConnections = new();
-
         public static string mysqli_real_escape_string(mysqli link, PhpString escapestr) => link.real_escape_string(escapestr.ToString());
 
         /// <summary>The error number of the given connection's attempt, else of the request's last one; 0 where it succeeded.</summary>
         public static long mysqli_connect_errno(Context ctx, mysqli link) =>
-            (link ?? (LastConnections.TryGetValue(ctx, out var last) ? last : null))?.connect_errno ?? 0;
+            (link ?? ctx.Resources.OfType<mysqli>().LastOrDefault())?.connect_errno ?? 0;
     }
 }

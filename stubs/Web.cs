@@ -31,8 +31,7 @@ namespace Peachpie.AspNetCore.Web
     {
         /// <summary>
         /// Answers NAME.php, and / with index.php, by running the script of the app's assembly: $_POST from
-        /// the posted form, $_SERVER's HTTP_ variables from the request's headers, and what the script
-        /// printed as UTF-8 HTML. Other requests go on to the next middleware.
+        /// the posted form, and what the script printed as UTF-8 HTML. Other requests go on to the next middleware.
         /// </summary>
         public static IApplicationBuilder UsePhp(this IApplicationBuilder app)
         {
@@ -47,10 +46,6 @@ namespace Peachpie.AspNetCore.Web
                     return;
                 }
                 var ctx = new Context(http);
-                foreach (var (name, value) in http.Request.Headers)
-                {
-                    ctx.Server.SetItemValue("HTTP_" + name.ToUpperInvariant().Replace('-', '_'), value.ToString());
-                }
                 if (http.Request.HasFormContentType)
                 {
                     // Of a field posted more than once, PHP keeps the last value.
@@ -66,6 +61,10 @@ namespace Peachpie.AspNetCore.Web
                 }
                 catch (ScriptDiedException)
                 {
+                }
+                finally
+                {
+                    ctx.Resources.ForEach(resource => resource.Dispose());
                 }
                 http.Response.ContentType = "text/html; charset=UTF-8";
                 await http.Response.WriteAsync(ctx.Output, Encoding.UTF8);
