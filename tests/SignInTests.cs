@@ -31,4 +31,30 @@ public class SignInTests : SiteTest
         (path, _) = await Get("index_zalogowany.php");
         Assert.Equal("/logowanie.php", path);
     }
+
+    [Fact]
+    public async Task Customer_pages_show_to_a_signed_in_customer()
+    {
+        await SignIn();
+
+        foreach (var (name, content) in new[] { ("index_zalogowany.php", "WITAMY W NASZEJ KSIĘGARNI"), ("oferta_zalogowany.php", "href=\"fantastyka_zalogowany.php\""),
+            ("onas_zalogowany.php", "<title>O nas</title>"), ("naszesklepy_zalogowany.php", "<title>Nasze sklepy</title>"),
+            ("fantastyka_zalogowany.php", "Tytuł: Hobbit czyli tam i z powrotem"), ("kup.php", "Kup teraz!") })
+        {
+            var (path, page) = await Get(name);
+            Assert.Equal("/" + name, path);
+            Assert.Contains(content, page);
+            Assert.Contains("href=\"wylogowanie.php\"", page);
+        }
+    }
+
+    [Fact]
+    public async Task Customer_pages_send_an_anonymous_browser_to_sign_in()
+    {
+        foreach (var name in new[] { "index_zalogowany.php", "oferta_zalogowany.php", "onas_zalogowany.php", "naszesklepy_zalogowany.php", "kup.php" })
+        {
+            var (path, _) = await Get(name);
+            Assert.Equal("/logowanie.php", path);
+        }
+    }
 }
