@@ -30,7 +30,6 @@ namespace Pchp.Core
         public static PhpValue FromClr(object value) => value switch
         {
             PhpValue phpValue => phpValue,
-            int number => new((long)number),
             PhpString text => new(text.ToString()),
             _ => new(value),
         };

@@ -55,12 +55,10 @@ namespace Peachpie.AspNetCore.Web
                 {
                     main(ctx, new PhpArray(), null, default);
                 }
-                catch (ScriptDiedException died) when (died.Status.Value is string)
+                catch (ScriptDiedException died)
                 {
-                    ctx.Echo(died.Status);
-                }
-                catch (ScriptDiedException)
-                {
+                    // exit("message") prints the message; exit() and exit(status) print nothing.
+                    if (died.Status.Value is string) ctx.Echo(died.Status);
                 }
                 finally
                 {

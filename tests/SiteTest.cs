@@ -19,7 +19,7 @@ public abstract class SiteTest
     protected readonly HttpClient Browser = Site.CreateClient();
     Uri page;
 
-    protected SiteTest() => Execute(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "../../../../db/inzynieria.sql")));
+    protected SiteTest() => Query(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "../../../../db/inzynieria.sql")));
 
     /// <summary>The path that the browser ends on, and the page there.</summary>
     protected Task<(string Path, string Page)> Get(string path) => Read(Browser.GetAsync(path));
@@ -37,9 +37,7 @@ public abstract class SiteTest
     protected Task SignInAsAdministrator() => Post("login_admin.php", ("login", "admin1"), ("haslo", "qwerty"));
 
     /// <summary>The first column of the first row that the query gives.</summary>
-    protected static object Query(string sql) => Execute(sql);
-
-    static object Execute(string sql)
+    protected static object Query(string sql)
     {
         using var connection = new MySqlConnection(Database);
         connection.Open();
