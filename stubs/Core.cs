@@ -275,25 +275,25 @@ namespace Pchp.Core
 
     public static class Convert
     {
-        static readonly Regex NumericString = new(@"^\s*[+-]?(\d+(\.\d*)?|\.\d+)([eE][+-]?\d+)?\s*$");
         static readonly Regex LeadingNumber = new(@"^\s*[+-]?(\d+(\.\d*)?|\.\d+)([eE][+-]?\d+)?");
 
         public static PhpString ToPhpString(PhpValue value, Context ctx) => new(value.ToString(ctx));
         public static object AsObject(PhpValue value) => value.Object;
         public static string ToString(long value) => value.ToString(CultureInfo.InvariantCulture);
 
-        /// <summary>Whether the text is a PHP numeric string, and its number.</summary>
+        /// <summary>Whether the text is a PHP numeric string; the number that it starts with, else 0.</summary>
         internal static bool IsNumeric(string text, out double value)
         {
-            value = 0;
-            return NumericString.IsMatch(text) && double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+            var match = LeadingNumber.Match(text);
+            value = match.Success ? double.Parse(match.Value, NumberStyles.Float, CultureInfo.InvariantCulture) : 0;
+            return match.Success && string.IsNullOrWhiteSpace(text[match.Length..]);
         }
 
         /// <summary>(int)$text: the number that the text starts with, else 0.</summary>
         internal static long StringToLong(string text)
         {
-            var match = LeadingNumber.Match(text);
-            return match.Success ? (long)double.Parse(match.Value, NumberStyles.Float, CultureInfo.InvariantCulture) : 0;
+            IsNumeric(text, out var value);
+            return (long)value;
         }
     }
 
