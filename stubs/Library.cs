@@ -17,14 +17,27 @@ namespace Pchp.Library
 
         public static bool session_start(Context ctx, PhpArray options = null)
         {
-            var http = ctx.HttpContext;
-            if (!http.Request.Cookies.TryGetValue(CookieName, out var id) || !sessions.ContainsKey(id))
-            {
-                id = Guid.NewGuid().ToString("N");
-                http.Response.Cookies.Append(CookieName, id);
-            }
+            if (!ctx.HttpContext.Request.Cookies.TryGetValue(CookieName, out var id) || !sessions.ContainsKey(id)) id = NewId(ctx);
+            ctx.HttpContext.Items[CookieName] = id;
             ctx.Session = sessions.GetOrAdd(id, _ => new PhpArray());
             return true;
+        }
+
+        /// <summary>Moves the started session to a new id, and forgets the old id when asked.</summary>
+        public static bool session_regenerate_id(Context ctx, bool delete_old_session = false)
+        {
+            if (delete_old_session) sessions.TryRemove((string)ctx.HttpContext.Items[CookieName], out _);
+            var id = NewId(ctx);
+            ctx.HttpContext.Items[CookieName] = id;
+            sessions[id] = ctx.Session;
+            return true;
+        }
+
+        static string NewId(Context ctx)
+        {
+            var id = Guid.NewGuid().ToString("N");
+            ctx.HttpContext.Response.Cookies.Append(CookieName, id);
+            return id;
         }
 
         public static void session_unset(Context ctx) => ctx.Session?.Clear();

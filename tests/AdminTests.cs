@@ -7,6 +7,7 @@ public class AdminTests : SiteTest
     [Fact]
     public async Task Administrator_signs_in_after_a_wrong_password()
     {
+        var cookieBeforeSignIn = await FirstSessionCookie("panel.php");
         var (path, page) = await Post("login_admin.php", ("login", "admin1"), ("haslo", "wrong"));
         Assert.Equal("/panel.php", path);
         Assert.Contains("Nieprawidłowy login lub hasło!", page);
@@ -14,6 +15,7 @@ public class AdminTests : SiteTest
         (path, page) = await Post("login_admin.php", ("login", "admin1"), ("haslo", "qwerty"));
         Assert.Equal("/index_admin.php", path);
         Assert.Contains("Witaj admin1!", page);
+        Assert.Equal("panel.php", await RedirectWithCookie(cookieBeforeSignIn, "index_admin.php"));
 
         (path, _) = await Get("panel.php");
         Assert.Equal("/index_admin.php", path);

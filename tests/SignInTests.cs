@@ -7,6 +7,7 @@ public class SignInTests : SiteTest
     [Fact]
     public async Task Customer_signs_in_after_a_wrong_password()
     {
+        var cookieBeforeSignIn = await FirstSessionCookie("logowanie.php");
         var (path, page) = await Post("login.php", ("login", "user1"), ("haslo", "wrong"));
         Assert.Equal("/logowanie.php", path);
         Assert.Contains("nieprawidłowy login lub hasło", page);
@@ -14,6 +15,7 @@ public class SignInTests : SiteTest
         (path, page) = await Post("login.php", ("login", "user1"), ("haslo", "qwerty"));
         Assert.Equal("/index_zalogowany.php", path);
         Assert.Contains("Witaj user1!", page);
+        Assert.Equal("logowanie.php", await RedirectWithCookie(cookieBeforeSignIn, "index_zalogowany.php"));
 
         (path, _) = await Get("logowanie.php");
         Assert.Equal("/index_zalogowany.php", path);

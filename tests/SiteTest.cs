@@ -36,6 +36,18 @@ public abstract class SiteTest
 
     protected Task SignInAsAdministrator() => Post("login_admin.php", ("login", "admin1"), ("haslo", "qwerty"));
 
+    /// <summary>The session cookie that the browser is given on its first visit to the path.</summary>
+    protected async Task<string> FirstSessionCookie(string path) => (await Browser.GetAsync(path)).Headers.GetValues("Set-Cookie").Single().Split(';')[0];
+
+    /// <summary>Where another browser that sends only this cookie is sent from the path, or null when it is let in.</summary>
+    protected static async Task<string> RedirectWithCookie(string cookie, string path)
+    {
+        using var request = new HttpRequestMessage(HttpMethod.Get, path);
+        request.Headers.Add("Cookie", cookie);
+        var response = await Site.CreateClient(new() { AllowAutoRedirect = false, HandleCookies = false }).SendAsync(request);
+        return response.Headers.Location?.OriginalString;
+    }
+
     /// <summary>The first column of the first row that the query gives.</summary>
     protected static object Query(string sql)
     {

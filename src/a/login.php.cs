@@ -73,6 +73,8 @@ namespace a
                      */
                     if ((Comparison.Compare((locals)["ilu_userow"], (long)(0)) > 0))
                     {
+                        Pchp.Library.Session.session_regenerate_id(ctx, true);
+
                         /* [login.php]: 24 [4]: $_SESSION['zalogowany'] = true;
                          */
                         ctx.Session.SetItemValue(new IntStringKey("zalogowany"), (PhpValue)(true));

@@ -47,6 +47,7 @@ namespace Peachpie.Web
                     @I.SetItemValue(new IntStringKey("ilu_adminow"), NumRows.Target(NumRows, zmienne["rezultat"], ctx, new Pchp.Core.Dynamic.CallerTypeParam(@static)).GetValue().DeepCopy());
                     if (Comparison.Compare(zmienne["ilu_adminow"], 0L) > 0)
                     {
+                        A.Session.session_regenerate_id(ctx, true);
                         ctx.Session.SetItemValue(new IntStringKey("zalogowany"), true);
                         @I.SetItemValue(new IntStringKey("wiersz"), FetchAssoc.Target(FetchAssoc, zmienne["rezultat"], ctx, new Pchp.Core.Dynamic.CallerTypeParam(@static)));
                         ctx.Session.SetItemValue(new IntStringKey("login"), Operators.GetItemValue(zmienne["wiersz"], (PhpValue)"login", false).GetValue().DeepCopy());
