@@ -61,10 +61,14 @@ public class AdminTests : SiteTest
     [Fact]
     public async Task Book_deleted_by_title_is_confirmed_once()
     {
+        var (path, _) = await Post("fantastyka_usun.php", ("tytul", "Hobbit czyli tam i z powrotem"));
+        Assert.Equal("/panel.php", path);
+        Assert.Equal(3L, Query("SELECT COUNT(*) FROM ksiazki"));
+
         await SignInAsAdministrator();
         await Get("fantastyka_usun.php");
 
-        var (path, _) = await Post("fantastyka_usun.php", ("tytul", "Hobbit czyli tam i z powrotem"));
+        (path, _) = await Post("fantastyka_usun.php", ("tytul", "Hobbit czyli tam i z powrotem"));
 
         Assert.Equal("/pousunieciu.php", path);
         Assert.Equal(0L, Query("SELECT COUNT(*) FROM ksiazki WHERE tytul = 'Hobbit czyli tam i z powrotem'"));
@@ -90,10 +94,14 @@ public class AdminTests : SiteTest
     [Fact]
     public async Task Book_added_is_confirmed_once()
     {
+        var (path, _) = await Post("fantastyka_dodaj.php", ("tytul", "Wiedźmin"), ("autor", "Andrzej Sapkowski"), ("wydawnictwo", "SuperNowa"));
+        Assert.Equal("/panel.php", path);
+        Assert.Equal(3L, Query("SELECT COUNT(*) FROM ksiazki"));
+
         await SignInAsAdministrator();
         await Get("fantastyka_dodaj.php");
 
-        var (path, _) = await Post("fantastyka_dodaj.php", ("tytul", "Wiedźmin"), ("autor", "Andrzej Sapkowski"), ("wydawnictwo", "SuperNowa"));
+        (path, _) = await Post("fantastyka_dodaj.php", ("tytul", "Wiedźmin"), ("autor", "Andrzej Sapkowski"), ("wydawnictwo", "SuperNowa"));
 
         Assert.Equal("/pododaniu.php", path);
         Assert.Equal(1L, Query("SELECT COUNT(*) FROM ksiazki WHERE tytul = 'Wiedźmin' AND autor = 'Andrzej Sapkowski' AND wydawnictwo = 'SuperNowa'"));

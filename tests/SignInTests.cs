@@ -53,7 +53,7 @@ public class SignInTests : SiteTest
     [Fact]
     public async Task Customer_pages_send_an_anonymous_browser_to_sign_in()
     {
-        foreach (var name in new[] { "index_zalogowany.php", "oferta_zalogowany.php", "onas_zalogowany.php", "naszesklepy_zalogowany.php", "kup.php" })
+        foreach (var name in new[] { "index_zalogowany.php", "oferta_zalogowany.php", "onas_zalogowany.php", "naszesklepy_zalogowany.php", "fantastyka_zalogowany.php", "kup.php" })
         {
             var (path, _) = await Get(name);
             Assert.Equal("/logowanie.php", path);

@@ -15,12 +15,15 @@ namespace Bookstore
     public abstract class fantastyka_zalogowany_php
     {
         /// <summary>
-        /// Emits the page header, lists every row of the ksiazki table, then closes the connection.
+        /// Sends a browser that is not signed in to logowanie.php. Otherwise emits the page header,
+        /// lists every row of the ksiazki table, then closes the connection.
         /// Database errors end the script after the header has already been written.
         /// </summary>
         public static long Main(Pchp.Core.Context ctx, Pchp.Core.PhpArray @locals, object @this, RuntimeTypeHandle @static)
         {
             ctx.OnInclude<fantastyka_zalogowany_php>();
+            Session.session_start((Context)(@ctx), (PhpArray)null);
+            if ((!(Operators.offsetExists(ctx.Session, "zalogowany")))) { Web.header((Context)(@ctx), (string)("Location: logowanie.php"), (bool)(true), (int)(0)); throw new ScriptDiedException(); }
             Operators.Echo("<!DOCTYPE html>\n<html>\n<head>\n    <title>Oferta</title>\n    <link rel=\"stylesheet\" href=\"https://stackpath.bootstrapcdn.com/bootstrap/4.5.2/css/bootstrap.min.css\" integrity=\"sha384-JcKb8q3iqJ61gNV9KGb8thSsNjpSL0n8PARn9HuZOnIxN0hoP+VmmDGMN5t9UJ0Z\" crossorigin=\"anonymous\">\n\n<style>\nbody{\n  background-color: #dddddd;\n}\n\n</style>\n</head>\n<body>\n   <header>\n        <nav class=\"navbar navbar-expand-sm navbar-toggleable-sm navbar-primary border-bottom box-shadow mb-3\">\n            <div class=\"container\">\n                <a class=\"navbar-brand\" asp-area=\"\" href=\"index_zalogowany.php\">Księgarnia</a>\n                <button class=\"navbar-toggler\" type=\"button\" data-toggle=\"collapse\" data-target=\".navbar-collapse\" aria-controls=\"navbarSupportedContent\"\n                        aria-expanded=\"false\" aria-label=\"Toggle navigation\">\n                    <span class=\"navbar-toggler-icon\"></span>\n                </button>\n                <div class=\"navbar-collapse collapse d-sm-inline-flex justify-content-between\">\n                    <ul class=\"navbar-nav flex-grow-1\">\n                        <li class=\"nav-item\">\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"oferta_zalogowany.php\">Oferta</a>\n                        </li>\n                        <li class=\"nav-item\">\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"onas_zalogowany.php\">O nas</a>\n                        </li>\n                        <li class=\"nav-item\">\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"naszesklepy_zalogowany.php\">Nasze sklepy</a>\n                        </li>\n\n                    </ul>\n                    <ul class=\"nav justify-content-end\">\n                        <li class=\"nav-item\">\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"wylogowanie.php\">Wyloguj się</a>\n                        </li>\n                    </ul>\n                </div>\n            </div>\n        </nav>\n    </header>\n    ", @ctx);
             // The connection settings are written into the script's locals array. The reads below
             // take them back from that array, so changing a value here changes the connection.

@@ -14,6 +14,11 @@ namespace a
 
 
             global::Pchp.Library.Session.session_start(ctx, null);
+            if (!global::Pchp.Core.Operators.offsetExists(ctx.Session, "zalogowany"))
+            {
+                global::Pchp.Library.Web.header(ctx, @"Location: panel.php", true, 0);
+                return 1L;
+            }
             if (global::Pchp.Core.Operators.offsetExists(ctx.Post, "tytul"))
             {
                 locals.SetItemValue(new global::Pchp.Core.IntStringKey("wszystko_OK"), PhpValue.True);

@@ -14,6 +14,11 @@ namespace a
 
 
             global::Pchp.Library.Session.session_start(ctx, null);
+            if (!global::Pchp.Core.Operators.offsetExists(ctx.Session, "zalogowany"))
+            {
+                global::Pchp.Library.Web.header(ctx, @"Location: panel.php", true, 0);
+                return 1L;
+            }
             if (ctx.CheckIncludeOnce<global::a.polacz_php>()) global::a.polacz_php.ci(ctx, locals, @this, callerType);
             locals.SetItemValue(new IntStringKey("polaczenie"), PhpValue.FromClass(new global::Peachpie.Library.MySql.MySqli.mysqli(ctx, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("host")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_login")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_haslo")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_name")].AsString(ctx))));
             if (global::Pchp.Core.Operators.offsetExists(ctx.Post, "tytul"))
