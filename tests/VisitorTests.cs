@@ -82,7 +82,10 @@ public class VisitorTests : SiteTest
     [Fact]
     public async Task Sign_up_shows_the_message_of_each_field_that_breaks_its_rule()
     {
-        var (path, page) = await Post("rejestracja.php", ("imie", "Al"), ("nazwisko", "Ko"), ("nr", "12345"), ("adres", "Polna"),
+        var (path, page) = await Get("rejestracja.php");
+        Assert.DoesNotContain("<div class=\"error\">", page);
+
+        (path, page) = await Post("rejestracja.php", ("imie", "Al"), ("nazwisko", "Ko"), ("nr", "12345"), ("adres", "Polna"),
             ("nick", "jan"), ("email", "jan.mail.example"), ("haslo1", "abc"), ("haslo2", "abc"));
 
         Assert.Equal("/rejestracja.php", path);

@@ -17,7 +17,6 @@ namespace a
 			{
 				locals.SetItemValue(new global::Pchp.Core.IntStringKey("wszystko_OK"), (global::Pchp.Core.PhpValue)(true));
 				locals.SetItemValue(new global::Pchp.Core.IntStringKey("imie"), ((global::Pchp.Core.PhpHashtable)ctx.Post)["imie"].GetValue().DeepCopy());
-			}
 			if (global::Pchp.Library.StringsCore.strlen(global::Pchp.Core.Convert.ToPhpString(((global::Pchp.Core.PhpHashtable)locals)["imie"], ctx)) < 3L || global::Pchp.Library.StringsCore.strlen(global::Pchp.Core.Convert.ToPhpString(((global::Pchp.Core.PhpHashtable)locals)["imie"], ctx)) > 20L)
 			{
 				locals.SetItemValue(new global::Pchp.Core.IntStringKey("wszystko_OK"), (global::Pchp.Core.PhpValue)(false));
@@ -54,7 +53,7 @@ namespace a
 				ctx.Session.SetItemValue(new global::Pchp.Core.IntStringKey("e_adres"), (global::Pchp.Core.PhpValue)("Wpisz prawidłowy adres!"));
 			}
 
-			if (global::Pchp.Core.Operators.offsetExists(ctx.Post, "email"))
+			if (global::Pchp.Core.Operators.offsetExists(ctx.Post, "nick"))
 			{
 				locals.SetItemValue(new global::Pchp.Core.IntStringKey("nick"), ((global::Pchp.Core.PhpHashtable)ctx.Post)["nick"].GetValue().DeepCopy());
 			}
@@ -156,6 +155,7 @@ namespace a
 			{
 				locals.SetItemValue(new global::Pchp.Core.IntStringKey("e"), global::Pchp.Core.PhpValue.FromClass(e));
 				global::Pchp.Core.Operators.Echo("Błąd serwera!", ctx);
+			}
 			}
 
 			global::Pchp.Core.Operators.Echo("\n<!DOCTYPE HTML>\n<link rel=\"stylesheet\" href=\"https://stackpath.bootstrapcdn.com/bootstrap/4.5.2/css/bootstrap.min.css\" integrity=\"sha384-JcKb8q3iqJ61gNV9KGb8thSsNjpSL0n8PARn9HuZOnIxN0hoP+VmmDGMN5t9UJ0Z\" crossorigin=\"anonymous\">\n<html lang=\"pl\">\n<head>\n<meta charset=\"utf-8\" />\n<meta http-equiv=\"X-UA-Compatible\" content=\"IE=edge,chrome=1\" />\n<title>Rejestracja</title>\n<style>\n.error\n{\ncolor:red;\nmargin-top: 10px;\nmargin-bottom: 10px;\n}\n\n\nbody{\n  background-color: #dddddd;\n}\n\n</style>\n\n\n</head>\n\n<body>\n<header>\n        <nav class=\"navbar navbar-expand-sm navbar-toggleable-sm navbar-primary border-bottom box-shadow mb-3\">\n            <div class=\"container\">\n                <a class=\"navbar-brand\" asp-area=\"\" href=\"index.php\">Księgarnia</a>\n                <button class=\"navbar-toggler\" type=\"button\" data-toggle=\"collapse\" data-target=\".navbar-collapse\" aria-controls=\"navbarSupportedContent\"\n                        aria-expanded=\"false\" aria-label=\"Toggle navigation\">\n                    <span class=\"navbar-toggler-icon\"></span>\n                </button>\n                <div class=\"navbar-collapse collapse d-sm-inline-flex justify-content-between\">\n                    <ul class=\"navbar-nav flex-grow-1\">\n                        <li class=\"nav-item\">\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"oferta.php\">Oferta</a>\n                        </li>\n                        <li class=\"nav-item\">\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"onas.php\">O nas</a>\n                        </li>\n                        <li class=\"nav-item\">\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"naszesklepy.php\">Nasze sklepy</a>\n                        </li>\n\n                    </ul>\n                    <ul class=\"nav justify-content-end\">\n                        <li class=\"nav-item\">\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"logowanie.php\">Zaloguj się</a>\n                        </li>\n                        <li class=\"nav-item\">\n                            <a class=\"nav-link text-dark\" asp-area=\"\" href=\"panel.php\">Panel administracyjny</a>\n                        </li>\n                    </ul>\n                </div>\n            </div>\n        </nav>\n    </header>\n\n\n<form method=\"post\">\n<center><h1 class=\"display-4\">Zarejestruj się!</h1></center>\n<br/>\n<center>Imię: <br /> <input type=\"text\" name=\"imie\"/></center><br/>\n\n", ctx);
