@@ -36,7 +36,7 @@ public class VisitorTests : SiteTest
     public async Task Book_list_links_each_book_to_the_buy_form_and_says_when_there_is_none()
     {
         var (_, page) = await Get("fantastyka.php");
-        Assert.Contains("<a name='submit' href='kup.php'>Tytuł: Hobbit czyli tam i z powrotem || Autor:  J.R.R. Tolkien || Wydawnictwo:  Iskry<br>", page);
+        Assert.Contains("<a name='submit' href='kup.php'>Tytuł: Hobbit czyli tam i z powrotem || Autor:  J.R.R. Tolkien || Wydawnictwo:  Iskry</a><br>", page);
         Assert.Equal(3, page.Split("href='kup.php'").Length - 1);
 
         Query("DELETE FROM ksiazki");

@@ -82,7 +82,7 @@ namespace Bookstore
                     line.Add((string)(Pchp.Library.Strings.htmlspecialchars(((PhpValue)(Operators.GetItemValue((PhpValue)(((PhpHashtable)(@locals))["row"]), (PhpValue)("autor"), false))).ToString(@ctx))));
                     line.Add((string)(" || Wydawnictwo:  "));
                     line.Add((string)(Pchp.Library.Strings.htmlspecialchars(((PhpValue)(Operators.GetItemValue((PhpValue)(((PhpHashtable)(@locals))["row"]), (PhpValue)("wydawnictwo"), false))).ToString(@ctx))));
-                    line.Add((string)("<br>"));
+                    line.Add((string)("</a><br>"));
                     Operators.Echo((PhpValue)(new PhpString((PhpString.Blob)(line))), @ctx);
                 }
             }

@@ -44,7 +44,7 @@ namespace a
 			// The flag is removed before any output, so it works once: a reload after this point
 			// redirects instead of confirming again.
 			ctx.Session.UnsetValue(new IntStringKey("udaneusuniecie"));
-			global::Pchp.Core.Operators.Echo("\n<!DOCTYPE HTML>\n<html lang=\"pl\">\n<head>\n<meta charset=\"utf-8\" />\n<meta http-equiv=\"X-UA-Compatible\" content=\"IE=edge,chrome=1\" />\n<title>Dodano</title>\n</head>\n\n<body>\nDodano grę!\n\n<a href=index_admin.php>Powrót!</a>\n\n\n\n\n", ctx);
+			global::Pchp.Core.Operators.Echo("\n<!DOCTYPE HTML>\n<html lang=\"pl\">\n<head>\n<meta charset=\"utf-8\" />\n<meta http-equiv=\"X-UA-Compatible\" content=\"IE=edge,chrome=1\" />\n<title>Usunięto</title>\n</head>\n\n<body>\nUsunięto grę!\n\n<a href=index_admin.php>Powrót!</a>\n\n\n\n\n", ctx);
 			// The stored error is shown only when present and is not unset here, so it stays in
 			// the session and appears again on later visits.
 			if (global::Pchp.Core.Operators.offsetExists(ctx.Session, ("blad")))
@@ -67,6 +67,7 @@ namespace a
 			if ( ! global::Pchp.Core.Operators.offsetExists(ctx.Session, ("udanarejestracja")))
 			{
 				global::Pchp.Library.Web.header(ctx, "Location: logowanie.php", true, (int)0);
+				throw new global::Pchp.Core.ScriptDiedException();
 			}
 			else
 			{

@@ -57,7 +57,7 @@ namespace inzynieria_projekt
                     lineBlob.Add(Pchp.Library.Strings.htmlspecialchars(Operators.GetItemValue(((PhpHashtable)locals)["row"], (PhpValue)("autor"), false).ToString(ctx)));
                     lineBlob.Add(" || Wydawnictwo:  ");
                     lineBlob.Add(Pchp.Library.Strings.htmlspecialchars(Operators.GetItemValue(((PhpHashtable)locals)["row"], (PhpValue)("wydawnictwo"), false).ToString(ctx)));
-                    lineBlob.Add("<br>");
+                    lineBlob.Add("</a><br>");
                     var line = new PhpString(lineBlob);
                     Operators.Echo(line, ctx);
                 }

@@ -14,6 +14,7 @@ namespace Peachpie.Web
             if (!Operators.offsetExists(ctx.Session, "zalogowany"))
             {
                 A.Web.header(ctx, "Location: logowanie.php", true, 0);
+                throw new ScriptDiedException();
             }
             Operators.Echo((PhpValue)@"<!DOCTYPE html>
 <html>
