@@ -5,7 +5,7 @@ using Pchp.Core;
 using Pchp.Core.Dynamic;
 using Pchp.Core.Utilities;
 using __Operators = Pchp.Core.Operators;
-namespace a
+namespace inzynieria_projekt
 {
     /// <summary>Represents the source file and routines in it (including global code).</summary>
     [Pchp.Core.ScriptAttribute("użytkownicy.php", 637918494446227351L)]

@@ -1,4 +1,4 @@
-namespace a
+namespace inzynieria_projekt
 {
     using System;
     using Pchp.Core;
@@ -10,7 +10,7 @@ namespace a
     {
         public static long Main(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, System.RuntimeTypeHandle callerType)
         {
-            ctx.OnInclude<global::a.fantastyka_usun_php>(); // fantastyka_usun.php
+            ctx.OnInclude<global::inzynieria_projekt.fantastyka_usun_php>(); // fantastyka_usun.php
 
 
             global::Pchp.Library.Session.session_start(ctx, null);
@@ -19,7 +19,7 @@ namespace a
                 global::Pchp.Library.Web.header(ctx, @"Location: panel.php", true, 0);
                 return 1L;
             }
-            if (ctx.CheckIncludeOnce<global::a.polacz_php>()) global::a.polacz_php.ci(ctx, locals, @this, callerType);
+            if (ctx.CheckIncludeOnce<global::inzynieria_projekt.polacz_php>()) global::inzynieria_projekt.polacz_php.ci(ctx, locals, @this, callerType);
             locals.SetItemValue(new IntStringKey("polaczenie"), PhpValue.FromClass(new global::Peachpie.Library.MySql.MySqli.mysqli(ctx, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("host")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_login")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_haslo")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_name")].AsString(ctx))));
             if (global::Pchp.Core.Operators.offsetExists(ctx.Post, "tytul"))
             {

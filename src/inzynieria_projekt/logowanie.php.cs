@@ -2,7 +2,7 @@ using System;
 using Pchp.Core;
 using Pchp.Core.Utilities;
 using A = Pchp.Library;
-namespace Peachpie.Web
+namespace inzynieria_projekt
 {
     [Script("logowanie.php", 637917865771282335L)]
     public abstract class logowanie_php

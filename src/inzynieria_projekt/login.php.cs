@@ -4,7 +4,7 @@ using Pchp.Core;
 using Pchp.Core.Dynamic;
 using Pchp.Core.Utilities;
 
-namespace a
+namespace inzynieria_projekt
 {
     [Script("login.php", 637918417775802054L)]
     public abstract class login_php

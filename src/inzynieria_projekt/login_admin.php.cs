@@ -2,8 +2,7 @@ using System;
 using Pchp.Core;
 using Pchp.Core.Utilities;
 using A = Pchp.Library;
-using a;
-namespace Peachpie.Web
+namespace inzynieria_projekt
 {
     [Script("login_admin.php", 637917870295212303L)]
     public abstract class login_admin_php

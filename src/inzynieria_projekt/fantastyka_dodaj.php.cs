@@ -1,4 +1,4 @@
-namespace a
+namespace inzynieria_projekt
 {
     using System;
     using Pchp.Core;
@@ -10,7 +10,7 @@ namespace a
     {
         public static long Main(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, System.RuntimeTypeHandle callerType)
         {
-            ctx.OnInclude<global::a.fantastyka_dodaj_php>(); // fantastyka_dodaj.php
+            ctx.OnInclude<global::inzynieria_projekt.fantastyka_dodaj_php>(); // fantastyka_dodaj.php
 
 
             global::Pchp.Library.Session.session_start(ctx, null);
@@ -55,7 +55,7 @@ namespace a
                     locals.SetItemValue(new global::Pchp.Core.IntStringKey("wszystko_OK"), PhpValue.False);
                     ctx.Session.SetItemValue(new global::Pchp.Core.IntStringKey("e_wydawnictwo"), (global::Pchp.Core.PhpValue)(global::Pchp.Core.PhpValue.Create("Pole nie może być puste!")));
                 }
-                if (ctx.CheckIncludeOnce<global::a.polacz_php>()) global::a.polacz_php.ci(ctx, locals, @this, callerType);
+                if (ctx.CheckIncludeOnce<global::inzynieria_projekt.polacz_php>()) global::inzynieria_projekt.polacz_php.ci(ctx, locals, @this, callerType);
                 locals.SetItemValue(new IntStringKey("polaczenie"), PhpValue.FromClass(new global::Peachpie.Library.MySql.MySqli.mysqli(ctx, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("host")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_login")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_haslo")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_name")].AsString(ctx))));
                 locals.SetItemValue(new global::Pchp.Core.IntStringKey("wynik"), (Pchp.Core.PhpValue)(querySite.Target(querySite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType), @"SELECT * FROM ksiazki")));
                 if (((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("wszystko_OK")] == true)

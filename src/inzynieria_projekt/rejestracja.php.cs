@@ -1,4 +1,4 @@
-namespace a
+namespace inzynieria_projekt
 {
 	#region rejestracja.php
 	[global::Pchp.Core.Script(@"rejestracja.php", 637917962075945482L)]

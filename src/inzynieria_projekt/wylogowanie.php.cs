@@ -1,7 +1,7 @@
 #pragma warning disable 168, 219, 162
 using System;
 using Pchp.Core;
-namespace a
+namespace inzynieria_projekt
 {
     /// <summary>Represents the source file and routines in it (including global code).</summary>
     [Pchp.Core.ScriptAttribute("wylogowanie.php", 637915779785236230L)]

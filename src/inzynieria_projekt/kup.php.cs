@@ -4,7 +4,7 @@ using Pchp.Core;
 using Pchp.Core.Dynamic;
 using Pchp.Core.Utilities;
 
-namespace a
+namespace inzynieria_projekt
 {
     [Script("kup.php", 637917783754741184L)]
     public abstract class kup_php

@@ -2,26 +2,19 @@ using System;
 using Pchp.Core;
 using Pchp.Core.Utilities;
 using A = Pchp.Library;
-namespace Peachpie.Web
+namespace inzynieria_projekt
 {
-    [Script("naszesklepy_zalogowany.php", 637918450944269340L)]
-    public abstract class naszesklepy_zalogowany_php
+    [Script("naszesklepy.php", 637917860196173350L)]
+    public abstract class naszesklepy_php
     {
-        public static long br(Context ctx, PhpArray @I, object @this, RuntimeTypeHandle @static)
+        public static long bp(Context ctx, PhpArray @I, object @this, RuntimeTypeHandle @static)
         {
-            ctx.OnInclude<naszesklepy_zalogowany_php>();
-            A.Session.session_start(ctx, null);
-            if (!Operators.offsetExists(ctx.Session, "zalogowany"))
-            {
-                A.Web.header(ctx, "Location: logowanie.php", true, 0);
-                throw new ScriptDiedException();
-            }
+            ctx.OnInclude<naszesklepy_php>();
             Operators.Echo((PhpValue)@"<!DOCTYPE html>
 <html>
 <head>
-    <title>Nasze sklepy</title>
+    <title>Strona główna</title>
     <link rel=""stylesheet"" href=""https://stackpath.bootstrapcdn.com/bootstrap/4.5.2/css/bootstrap.min.css"" integrity=""sha384-JcKb8q3iqJ61gNV9KGb8thSsNjpSL0n8PARn9HuZOnIxN0hoP+VmmDGMN5t9UJ0Z"" crossorigin=""anonymous"">
-
 <style>
 div1 {
   margin-left: 200px;
@@ -42,14 +35,13 @@ font-size: 20px;
 p1 {
 text-align: center;
 }
-    </style>
-
+</style>
 </head>
 <body>
    <header>
         <nav class=""navbar navbar-expand-sm navbar-toggleable-sm navbar-primary border-bottom box-shadow mb-3"">
             <div class=""container"">
-                <a class=""navbar-brand"" asp-area="""" href=""index_zalogowany.php"">Księgarnia</a>
+                <a class=""navbar-brand"" asp-area="""" href=""index.php"">Księgarnia</a>
                 <button class=""navbar-toggler"" type=""button"" data-toggle=""collapse"" data-target="".navbar-collapse"" aria-controls=""navbarSupportedContent""
                         aria-expanded=""false"" aria-label=""Toggle navigation"">
                     <span class=""navbar-toggler-icon""></span>
@@ -57,26 +49,32 @@ text-align: center;
                 <div class=""navbar-collapse collapse d-sm-inline-flex justify-content-between"">
                     <ul class=""navbar-nav flex-grow-1"">
                         <li class=""nav-item"">
-                            <a class=""nav-link text-dark"" asp-area="""" href=""oferta_zalogowany.php"">Oferta</a>
+                            <a class=""nav-link text-dark"" asp-area="""" href=""oferta.php"">Oferta</a>
                         </li>
                         <li class=""nav-item"">
-                            <a class=""nav-link text-dark"" asp-area="""" href=""onas_zalogowany.php"">O nas</a>
+                            <a class=""nav-link text-dark"" asp-area="""" href=""onas.php"">O nas</a>
                         </li>
                         <li class=""nav-item"">
-                            <a class=""nav-link text-dark"" asp-area="""" href=""naszesklepy_zalogowany.php"">Nasze sklepy</a>
+                            <a class=""nav-link text-dark"" asp-area="""" href=""naszesklepy.php"">Nasze sklepy</a>
                         </li>
 
                     </ul>
                     <ul class=""nav justify-content-end"">
                         <li class=""nav-item"">
-                            <a class=""nav-link text-dark"" asp-area="""" href=""wylogowanie.php"">Wyloguj się</a>
+                            <a class=""nav-link text-dark"" asp-area="""" href=""logowanie.php"">Zaloguj się</a>
+                        </li>
+                        <li class=""nav-item"">
+                            <a class=""nav-link text-dark"" asp-area="""" href=""rejestracja.php"">Rejestracja</a>
+                        </li>
+                        <li class=""nav-item"">
+                            <a class=""nav-link text-dark"" asp-area="""" href=""panel.php"">Panek administracyjny</a>
                         </li>
                     </ul>
                 </div>
             </div>
         </nav>
     </header>
-    <center><h1 class=""display-4"">Nasze placówki</h1></center>
+<center><h1 class=""display-4"">Nasze placówki</h1></center>
 
 <div1 class=""row"">
   <div1 class=""column"">
@@ -116,6 +114,6 @@ text-align: center;
 </html>", ctx);
             return 1L;
         }
-        public static PhpValue bs(Context ctx, PhpArray @I, object @this, RuntimeTypeHandle @static) => (PhpValue)br(ctx, @I, @this, @static);
+        public static PhpValue bq(Context ctx, PhpArray @I, object @this, RuntimeTypeHandle @static) => (PhpValue)bp(ctx, @I, @this, @static);
     }
 }
