@@ -9,7 +9,7 @@ namespace Bookstore
 
     /// <summary>
     /// Runs the book list page from top to bottom when the script is requested. Main always returns
-    /// 1, and __Main wraps it so callers receive a PhpValue.
+    /// 1, and MainValue wraps it so callers receive a PhpValue.
     /// </summary>
     [Pchp.Core.Script( /*FileName:*/"fantastyka_zalogowany.php", 637917783754631185L)]
     public abstract class fantastyka_zalogowany_php
@@ -108,7 +108,7 @@ namespace Bookstore
         private static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam, PhpValue>> numRowsSite = global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam, PhpValue>>.Create(BinderFactory.GetField("num_rows", Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle, Pchp.CodeAnalysis.Semantics.AccessMask.Read));
         private static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam, PhpValue>> fetchAssocSite = global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam, PhpValue>>.Create(BinderFactory.InstanceFunction("fetch_assoc", Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle));
         private static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Action<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam>> closeSite = global::System.Runtime.CompilerServices.CallSite<global::System.Action<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam>>.Create(BinderFactory.InstanceFunction("close", Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(void).TypeHandle));
-        public static PhpValue __Main(Pchp.Core.Context ctx, Pchp.Core.PhpArray @locals, object @this, RuntimeTypeHandle @static) => Main(ctx, @locals, @this, @static);
+        public static PhpValue MainValue(Pchp.Core.Context ctx, Pchp.Core.PhpArray @locals, object @this, RuntimeTypeHandle @static) => Main(ctx, @locals, @this, @static);
     }
 
     #endregion

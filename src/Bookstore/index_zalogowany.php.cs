@@ -39,7 +39,7 @@ namespace Bookstore
             Operators.Echo((string)("    </header>\n<center><h1 class=\"display-4\">WITAMY W NASZEJ KSIĘGARNI</h1></center>\n<p class=\"aligncenter\">\n    <img src=\"grafiki/main.jpg\" width=\"1000\" height=\"600\" style=\"display: block; margin: auto\" />\n</p>\n<p><i>Oferujemy wiele książek. Zapraszamy do zapoznania się ze stroną.</i></p>\n<br></br>\n<br></br>\n<footer class=\"border-top footer text-muted\">\n        <div class=\"container\">\n            Jan Kowalski 12345 Inżynieria oprogramowania\n        </div>\n    </footer>\n\n    </section>\n</body>\n</html>"), @ctx);
             return (1);
         }
-        public static PhpValue __Main(Pchp.Core.Context ctx, Pchp.Core.PhpArray @locals, object @this, RuntimeTypeHandle @static) => Main(ctx, @locals, @this, @static);
+        public static PhpValue MainValue(Pchp.Core.Context ctx, Pchp.Core.PhpArray @locals, object @this, RuntimeTypeHandle @static) => Main(ctx, @locals, @this, @static);
     }
 
     #endregion

@@ -18,7 +18,7 @@ namespace inzynieria_projekt
             Operators.Echo("Create table Admini (\n    AdminID Int UNSIGNED NOT NULL AUTO_INCREMENT,\n    login Varchar(20) NOT NULL,\n    haslo Varchar(30) NOT NULL,\n    email Varchar(100) NOT NULL,\n Primary Key (AdminID)) ENGINE = InnoDB;\n\nINSERT INTO Admini (AdminID, login, haslo, email) VALUES\n(1, 'admin1', 'qwerty', 'admin1@mail.example'),\n(2, 'admin2', 'qwerty', 'admin2@mail.example');", ctx);
             return 1L;
         }
-        public static PhpValue Index(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle self) => (PhpValue)Main(ctx, locals, @this, self);
+        public static PhpValue MainValue(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle self) => (PhpValue)Main(ctx, locals, @this, self);
     }
 
     #endregion

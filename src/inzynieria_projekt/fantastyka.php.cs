@@ -70,7 +70,7 @@ namespace inzynieria_projekt
             Operators.Echo(" \n  </div>\n\n</div>", ctx);
             return 1L;
         }
-        public static PhpValue Index(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle self) => (PhpValue)Main(ctx, locals, @this, self);
+        public static PhpValue MainValue(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle self) => (PhpValue)Main(ctx, locals, @this, self);
     }
 
     #endregion

@@ -57,7 +57,7 @@ namespace inzynieria_projekt
             Operators.Echo(" <a class=\"btn btn-outline-primary my-2 my-sm-0\" href=\"fantastyka_dodaj.php\">Dodaj książkę do oferty!</a>\n  </div>\n\n</div>", ctx);
             return 1L;
         }
-        public static PhpValue Index(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle self) => (PhpValue)Main(ctx, locals, @this, self);
+        public static PhpValue MainValue(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle self) => (PhpValue)Main(ctx, locals, @this, self);
 
         private static PhpArray EscapeRow(Context ctx, PhpArray row)
         {

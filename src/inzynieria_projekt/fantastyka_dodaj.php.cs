@@ -3,7 +3,6 @@ namespace inzynieria_projekt
     using System;
     using Pchp.Core;
     using Pchp.Core.Dynamic;
-    using @string = Pchp.Core.PhpString;
 
     [Pchp.Core.ScriptAttribute(@"fantastyka_dodaj.php", 637917896218787047L)]
     public abstract class fantastyka_dodaj_php
@@ -55,12 +54,12 @@ namespace inzynieria_projekt
                     locals.SetItemValue(new global::Pchp.Core.IntStringKey("wszystko_OK"), PhpValue.False);
                     ctx.Session.SetItemValue(new global::Pchp.Core.IntStringKey("e_wydawnictwo"), (global::Pchp.Core.PhpValue)(global::Pchp.Core.PhpValue.Create("Pole nie może być puste!")));
                 }
-                if (ctx.CheckIncludeOnce<global::inzynieria_projekt.polacz_php>()) global::inzynieria_projekt.polacz_php.ci(ctx, locals, @this, callerType);
+                if (ctx.CheckIncludeOnce<global::inzynieria_projekt.polacz_php>()) global::inzynieria_projekt.polacz_php.Run(ctx, locals, @this, callerType);
                 locals.SetItemValue(new IntStringKey("polaczenie"), PhpValue.FromClass(new global::Peachpie.Library.MySql.MySqli.mysqli(ctx, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("host")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_login")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_haslo")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_name")].AsString(ctx))));
                 locals.SetItemValue(new global::Pchp.Core.IntStringKey("wynik"), (Pchp.Core.PhpValue)(querySite.Target(querySite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType), @"SELECT * FROM ksiazki")));
                 if (((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("wszystko_OK")] == true)
                 {
-                    var insert = new @string.Blob(7);
+                    var insert = new PhpString.Blob(7);
                     insert.Add(@"INSERT INTO ksiazki VALUES (NULL, '");
                     insert.Add(escapeSite.Target(escapeSite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("tytul")]), ctx);
                     insert.Add(@"', '");
@@ -68,7 +67,7 @@ namespace inzynieria_projekt
                     insert.Add(@"', '");
                     insert.Add(escapeSite.Target(escapeSite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("wydawnictwo")]), ctx);
                     insert.Add(@"')");
-                    if (insertSite.Target(insertSite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType), new @string(insert)))
+                    if (insertSite.Target(insertSite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType), new PhpString(insert)))
                     {
                         ctx.Session.SetItemValue(new global::Pchp.Core.IntStringKey("udanedodanie"), (global::Pchp.Core.PhpValue)(global::Pchp.Core.PhpValue.Create(true)));
                         global::Pchp.Library.Web.header(ctx, @"Location: pododaniu.php", true, 0);
@@ -142,11 +141,11 @@ margin-bottom: 10px;
 ");
             if (global::Pchp.Core.Operators.offsetExists(ctx.Session, "e_tytul"))
             {
-                var titleError = new @string.Blob(3);
+                var titleError = new PhpString.Blob(3);
                 titleError.Add(@"<div class=""error"">");
                 titleError.Add(((global::Pchp.Core.PhpHashtable)ctx.Session)[new IntStringKey("e_tytul")], ctx);
                 titleError.Add(@"</div>");
-                ctx.Echo(new @string(titleError));
+                ctx.Echo(new PhpString(titleError));
                 ctx.Session.UnsetValue(new global::Pchp.Core.IntStringKey("e_tytul"));
             }
 
@@ -155,11 +154,11 @@ margin-bottom: 10px;
 ");
             if (global::Pchp.Core.Operators.offsetExists(ctx.Session, "e_autor"))
             {
-                var authorError = new @string.Blob(3);
+                var authorError = new PhpString.Blob(3);
                 authorError.Add(@"<div class=""error"">");
                 authorError.Add(((global::Pchp.Core.PhpHashtable)ctx.Session)[new IntStringKey("e_autor")], ctx);
                 authorError.Add(@"</div>");
-                ctx.Echo(new @string(authorError));
+                ctx.Echo(new PhpString(authorError));
                 ctx.Session.UnsetValue(new global::Pchp.Core.IntStringKey("e_autor"));
             }
 
@@ -168,11 +167,11 @@ margin-bottom: 10px;
 ");
             if (global::Pchp.Core.Operators.offsetExists(ctx.Session, "e_wydawnictwo"))
             {
-                var publisherError = new @string.Blob(3);
+                var publisherError = new PhpString.Blob(3);
                 publisherError.Add(@"<div class=""error"">");
                 publisherError.Add(((global::Pchp.Core.PhpHashtable)ctx.Session)[new IntStringKey("e_wydawnictwo")], ctx);
                 publisherError.Add(@"</div>");
-                ctx.Echo(new @string(publisherError));
+                ctx.Echo(new PhpString(publisherError));
                 ctx.Session.UnsetValue(new global::Pchp.Core.IntStringKey("e_wydawnictwo"));
             }
 
@@ -185,7 +184,7 @@ margin-bottom: 10px;
             return 1L;
         }
         static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam, string, PhpValue>> querySite = global::System.Runtime.CompilerServices.CallSite<Func<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam, string, PhpValue>>.Create(global::Pchp.Core.Dynamic.BinderFactory.InstanceFunction(@"query", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle));
-        static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam, @string, bool>> insertSite = global::System.Runtime.CompilerServices.CallSite<Func<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam, @string, bool>>.Create(global::Pchp.Core.Dynamic.BinderFactory.InstanceFunction(@"query", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(bool).TypeHandle));
+        static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam, PhpString, bool>> insertSite = global::System.Runtime.CompilerServices.CallSite<Func<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam, PhpString, bool>>.Create(global::Pchp.Core.Dynamic.BinderFactory.InstanceFunction(@"query", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(bool).TypeHandle));
         static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam, string>> errorSite = global::System.Runtime.CompilerServices.CallSite<Func<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam, string>>.Create(global::Pchp.Core.Dynamic.BinderFactory.GetField(@"error", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(string).TypeHandle, global::Pchp.CodeAnalysis.Semantics.AccessMask.Read));
         static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Action<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam>> closeSite = global::System.Runtime.CompilerServices.CallSite<Action<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam>>.Create(global::Pchp.Core.Dynamic.BinderFactory.InstanceFunction(@"close", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(void).TypeHandle));
         static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam, PhpValue, PhpValue>> escapeSite = global::System.Runtime.CompilerServices.CallSite<Func<global::System.Runtime.CompilerServices.CallSite, PhpValue, Context, CallerTypeParam, PhpValue, PhpValue>>.Create(global::Pchp.Core.Dynamic.BinderFactory.InstanceFunction(@"real_escape_string", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle));

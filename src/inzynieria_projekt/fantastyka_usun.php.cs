@@ -3,7 +3,6 @@ namespace inzynieria_projekt
     using System;
     using Pchp.Core;
     using Pchp.Core.Dynamic;
-    using @string = Pchp.Core.PhpString;
 
     [Pchp.Core.ScriptAttribute(@"fantastyka_usun.php", 637918430607355539L)]
     public abstract class fantastyka_usun_php
@@ -19,16 +18,16 @@ namespace inzynieria_projekt
                 global::Pchp.Library.Web.header(ctx, @"Location: panel.php", true, 0);
                 return 1L;
             }
-            if (ctx.CheckIncludeOnce<global::inzynieria_projekt.polacz_php>()) global::inzynieria_projekt.polacz_php.ci(ctx, locals, @this, callerType);
+            if (ctx.CheckIncludeOnce<global::inzynieria_projekt.polacz_php>()) global::inzynieria_projekt.polacz_php.Run(ctx, locals, @this, callerType);
             locals.SetItemValue(new IntStringKey("polaczenie"), PhpValue.FromClass(new global::Peachpie.Library.MySql.MySqli.mysqli(ctx, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("host")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_login")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_haslo")].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("db_name")].AsString(ctx))));
             if (global::Pchp.Core.Operators.offsetExists(ctx.Post, "tytul"))
             {
                 locals.SetItemValue(new IntStringKey("tytul"), ((global::Pchp.Core.PhpHashtable)ctx.Post)[new IntStringKey("tytul")].GetValue().DeepCopy());
-                var query = new @string.Blob(3);
+                var query = new PhpString.Blob(3);
                 query.Add(@"DELETE FROM ksiazki WHERE tytul='");
                 query.Add(escapeSite.Target(escapeSite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("tytul")]), ctx);
                 query.Add(@"'");
-                locals.SetItemValue(new global::Pchp.Core.IntStringKey("query"), (Pchp.Core.PhpValue)(new @string(query)));
+                locals.SetItemValue(new global::Pchp.Core.IntStringKey("query"), (Pchp.Core.PhpValue)(new PhpString(query)));
                 if (deleteSite.Target(deleteSite, ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("polaczenie")], ctx, new CallerTypeParam(callerType), ((global::Pchp.Core.PhpHashtable)locals)[new IntStringKey("query")]))
                 {
                     ctx.Session.SetItemValue(new global::Pchp.Core.IntStringKey("udaneusuniecie"), (global::Pchp.Core.PhpValue)(global::Pchp.Core.PhpValue.Create(true)));
@@ -97,11 +96,11 @@ margin-bottom: 10px;
 ");
             if (global::Pchp.Core.Operators.offsetExists(ctx.Session, "e_tytul"))
             {
-                var titleError = new @string.Blob(3);
+                var titleError = new PhpString.Blob(3);
                 titleError.Add(@"<div class=""error"">");
                 titleError.Add(((global::Pchp.Core.PhpHashtable)ctx.Session)[new IntStringKey("e_tytul")], ctx);
                 titleError.Add(@"</div>");
-                ctx.Echo(new @string(titleError));
+                ctx.Echo(new PhpString(titleError));
                 ctx.Session.UnsetValue(new global::Pchp.Core.IntStringKey("e_tytul"));
             }
 
@@ -110,11 +109,11 @@ margin-bottom: 10px;
 ");
             if (global::Pchp.Core.Operators.offsetExists(ctx.Session, "e_autor"))
             {
-                var authorError = new @string.Blob(3);
+                var authorError = new PhpString.Blob(3);
                 authorError.Add(@"<div class=""error"">");
                 authorError.Add(((global::Pchp.Core.PhpHashtable)ctx.Session)[new IntStringKey("e_autor")], ctx);
                 authorError.Add(@"</div>");
-                ctx.Echo(new @string(authorError));
+                ctx.Echo(new PhpString(authorError));
                 ctx.Session.UnsetValue(new global::Pchp.Core.IntStringKey("e_autor"));
             }
 
@@ -123,11 +122,11 @@ margin-bottom: 10px;
 ");
             if (global::Pchp.Core.Operators.offsetExists(ctx.Session, "e_wydawnictwo"))
             {
-                var publisherError = new @string.Blob(3);
+                var publisherError = new PhpString.Blob(3);
                 publisherError.Add(@"<div class=""error"">");
                 publisherError.Add(((global::Pchp.Core.PhpHashtable)ctx.Session)[new IntStringKey("e_wydawnictwo")], ctx);
                 publisherError.Add(@"</div>");
-                ctx.Echo(new @string(publisherError));
+                ctx.Echo(new PhpString(publisherError));
                 ctx.Session.UnsetValue(new global::Pchp.Core.IntStringKey("e_wydawnictwo"));
             }
 

@@ -26,7 +26,7 @@ namespace inzynieria_projekt
                 throw new Pchp.Core.ScriptDiedException();
             }
 
-            if (ctx.CheckIncludeOnce<polacz_php>()) polacz_php.ci(ctx, locals, @this, self);
+            if (ctx.CheckIncludeOnce<polacz_php>()) polacz_php.Run(ctx, locals, @this, self);
 
             /* [login.php]: 10 [2]: $polaczenie = @new mysqli( $host, $db_login, $db_haslo, $db_name );
              */

@@ -1,19 +1,19 @@
 using System;
 using Pchp.Core;
 using Pchp.Core.Utilities;
-using A = Pchp.Library;
+using Pchp.Library;
 namespace inzynieria_projekt
 {
     [Script("logowanie.php", 637917865771282335L)]
     public abstract class logowanie_php
     {
-        public static long bn(Context ctx, PhpArray @I, object @this, RuntimeTypeHandle @static)
+        public static long Main(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle @static)
         {
             ctx.OnInclude<logowanie_php>();
-            A.Session.session_start(ctx, null);
+            Session.session_start(ctx, null);
             if ((Operators.offsetExists(ctx.Session, "zalogowany")) && ((PhpHashtable)ctx.Session)["zalogowany"] == (PhpValue)true)
             {
-                A.Web.header(ctx, "Location: index_zalogowany.php", true, 0);
+                Web.header(ctx, "Location: index_zalogowany.php", true, 0);
                 throw new ScriptDiedException();
             }
             Operators.Echo((PhpValue)@"
@@ -87,6 +87,6 @@ body{
 </html>", ctx);
             return 1L;
         }
-        public static PhpValue bo(Context ctx, PhpArray @I, object @this, RuntimeTypeHandle @static) => (PhpValue)bn(ctx, @I, @this, @static);
+        public static PhpValue MainValue(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle @static) => (PhpValue)Main(ctx, locals, @this, @static);
     }
 }

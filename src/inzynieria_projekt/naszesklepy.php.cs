@@ -1,13 +1,13 @@
 using System;
 using Pchp.Core;
 using Pchp.Core.Utilities;
-using A = Pchp.Library;
+using Pchp.Library;
 namespace inzynieria_projekt
 {
     [Script("naszesklepy.php", 637917860196173350L)]
     public abstract class naszesklepy_php
     {
-        public static long bp(Context ctx, PhpArray @I, object @this, RuntimeTypeHandle @static)
+        public static long Main(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle @static)
         {
             ctx.OnInclude<naszesklepy_php>();
             Operators.Echo((PhpValue)@"<!DOCTYPE html>
@@ -114,6 +114,6 @@ text-align: center;
 </html>", ctx);
             return 1L;
         }
-        public static PhpValue bq(Context ctx, PhpArray @I, object @this, RuntimeTypeHandle @static) => (PhpValue)bp(ctx, @I, @this, @static);
+        public static PhpValue MainValue(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle @static) => (PhpValue)Main(ctx, locals, @this, @static);
     }
 }

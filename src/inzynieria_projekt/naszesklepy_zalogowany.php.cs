@@ -1,19 +1,19 @@
 using System;
 using Pchp.Core;
 using Pchp.Core.Utilities;
-using A = Pchp.Library;
+using Pchp.Library;
 namespace inzynieria_projekt
 {
     [Script("naszesklepy_zalogowany.php", 637918450944269340L)]
     public abstract class naszesklepy_zalogowany_php
     {
-        public static long br(Context ctx, PhpArray @I, object @this, RuntimeTypeHandle @static)
+        public static long Main(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle @static)
         {
             ctx.OnInclude<naszesklepy_zalogowany_php>();
-            A.Session.session_start(ctx, null);
+            Session.session_start(ctx, null);
             if (!Operators.offsetExists(ctx.Session, "zalogowany"))
             {
-                A.Web.header(ctx, "Location: logowanie.php", true, 0);
+                Web.header(ctx, "Location: logowanie.php", true, 0);
                 throw new ScriptDiedException();
             }
             Operators.Echo((PhpValue)@"<!DOCTYPE html>
@@ -116,6 +116,6 @@ text-align: center;
 </html>", ctx);
             return 1L;
         }
-        public static PhpValue bs(Context ctx, PhpArray @I, object @this, RuntimeTypeHandle @static) => (PhpValue)br(ctx, @I, @this, @static);
+        public static PhpValue MainValue(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle @static) => (PhpValue)Main(ctx, locals, @this, @static);
     }
 }

@@ -20,28 +20,28 @@ namespace inzynieria_projekt
         /// Confirmation page shown after a title has been added. It depends on a one-time session
         /// flag.
         /// </summary>
-        public static long __main_file_(Context @__ctx, PhpArray @__locals, object @__this, RuntimeTypeHandle @self)
+        public static long Main(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle @self)
         {
-            __ctx.OnInclude<pododaniu_php>();
+            ctx.OnInclude<pododaniu_php>();
 
             // <Root>
-            Session.session_start(__ctx);
+            Session.session_start(ctx);
             // Without the flag, the visitor is sent to the add form. This stops the page from
             // being opened directly or reloaded.
-            if (!Operators.offsetExists(__ctx.Session, "udanedodanie"))
+            if (!Operators.offsetExists(ctx.Session, "udanedodanie"))
             {
-                Web.header(__ctx, "Location: fantastyka_dodaj.php", true, 0);
+                Web.header(ctx, "Location: fantastyka_dodaj.php", true, 0);
                 throw new ScriptDiedException();
             }
             // The flag is cleared before any output, so a refresh or a second visit redirects back
             // to the add form. This makes each successful add show the confirmation once.
-            __ctx.Session.UnsetValue(new IntStringKey("udanedodanie"));
-            Operators.Echo("\n<!DOCTYPE HTML>\n<html lang=\"pl\">\n<head>\n<meta charset=\"utf-8\" />\n<meta http-equiv=\"X-UA-Compatible\" content=\"IE=edge,chrome=1\" />\n<title>Dodano</title>\n</head>\n\n<body>\nDodano grę!\n\n<a href=index_admin.php>Powrót!</a>\n\n\n\n\n", __ctx);
-            if (Operators.offsetExists(__ctx.Session, "blad"))
+            ctx.Session.UnsetValue(new IntStringKey("udanedodanie"));
+            Operators.Echo("\n<!DOCTYPE HTML>\n<html lang=\"pl\">\n<head>\n<meta charset=\"utf-8\" />\n<meta http-equiv=\"X-UA-Compatible\" content=\"IE=edge,chrome=1\" />\n<title>Dodano</title>\n</head>\n\n<body>\nDodano grę!\n\n<a href=index_admin.php>Powrót!</a>\n\n\n\n\n", ctx);
+            if (Operators.offsetExists(ctx.Session, "blad"))
             {
                 // Shows any stored "blad" message after the confirmation. As on the panel page, it
                 // is not cleared here.
-                Operators.Echo(((PhpHashtable)__ctx.Session)[new IntStringKey("blad")], __ctx);
+                Operators.Echo(((PhpHashtable)ctx.Session)[new IntStringKey("blad")], ctx);
             }
             return 1;
             // </Root>
@@ -49,7 +49,7 @@ namespace inzynieria_projekt
         /// <summary>
         /// Boxes the result into a PhpValue for the runtime call.
         /// </summary>
-        public static PhpValue __main_file(Context @__ctx, PhpArray @__locals, object @__this, RuntimeTypeHandle @self) => __main_file_(@__ctx, @__locals, @__this, @self);
+        public static PhpValue MainValue(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle @self) => Main(ctx, locals, @this, @self);
     }
 
 #pragma warning restore 219, 162

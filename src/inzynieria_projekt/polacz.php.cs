@@ -10,7 +10,7 @@ namespace inzynieria_projekt
 	[global::Pchp.Core.ScriptAttribute("polacz.php", 637917639036641099L)]
 	public abstract class polacz_php
 	{
-		public static long ci(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, global::System.RuntimeTypeHandle self)
+		public static long Run(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, global::System.RuntimeTypeHandle self)
 		{
 			ctx.OnInclude<polacz_php>();
 			// These values go into the caller's locals array, so a script that includes this one
@@ -23,7 +23,7 @@ namespace inzynieria_projekt
 			// without its own return.
 			return 1;
 		}
-		public static global::Pchp.Core.PhpValue Main(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, global::System.RuntimeTypeHandle self) => (global::Pchp.Core.PhpValue)ci(ctx, locals, @this, self);
+		public static global::Pchp.Core.PhpValue Main(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object @this, global::System.RuntimeTypeHandle self) => (global::Pchp.Core.PhpValue)Run(ctx, locals, @this, self);
 	}
 
 #pragma warning restore 1591

@@ -8,7 +8,7 @@ namespace inzynieria_projekt
 		private const int FilterSanitizeEmail = 517;
 		private const int FilterValidateEmail = 274;
 
-		public static long cy(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object? @this, global::System.RuntimeTypeHandle callerType)
+		public static long Main(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object? @this, global::System.RuntimeTypeHandle callerType)
 		{
 			ctx.OnInclude<rejestracja_php>();
 			global::Pchp.Library.Session.session_start(ctx, null);
@@ -97,7 +97,7 @@ namespace inzynieria_projekt
 				ctx.Session.SetItemValue(new global::Pchp.Core.IntStringKey("e_regulamin"), (global::Pchp.Core.PhpValue)("Zaakceptuj regulamin!"));
 			}
 
-			if (ctx.CheckIncludeOnce<polacz_php>()) polacz_php.ci(ctx, locals, @this, callerType);
+			if (ctx.CheckIncludeOnce<polacz_php>()) polacz_php.Run(ctx, locals, @this, callerType);
 			try
 			{
 				locals.SetItemValue(new global::Pchp.Core.IntStringKey("polaczenie"), global::Pchp.Core.PhpValue.FromClass(new global::Peachpie.Library.MySql.MySqli.mysqli(ctx, ((global::Pchp.Core.PhpHashtable)locals)["host"].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)["db_login"].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)["db_haslo"].AsString(ctx), ((global::Pchp.Core.PhpHashtable)locals)["db_name"].AsString(ctx), -1, null, 0)));
@@ -227,7 +227,7 @@ namespace inzynieria_projekt
 		private static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam, global::Pchp.Core.PhpString, bool>> insertQuerySite = global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam, global::Pchp.Core.PhpString, bool>>.Create(global::Pchp.Core.Dynamic.BinderFactory.InstanceFunction("query", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(bool).TypeHandle));
 		private static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam, string>> insertErrorSite = global::System.Runtime.CompilerServices.CallSite<global::System.Func<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam, string>>.Create(global::Pchp.Core.Dynamic.BinderFactory.GetField("error", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(string).TypeHandle, global::Pchp.CodeAnalysis.Semantics.AccessMask.Read));
 		private static readonly global::System.Runtime.CompilerServices.CallSite<global::System.Action<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam>> closeSite = global::System.Runtime.CompilerServices.CallSite<global::System.Action<global::System.Runtime.CompilerServices.CallSite, global::Pchp.Core.PhpValue, global::Pchp.Core.Context, global::Pchp.Core.Dynamic.CallerTypeParam>>.Create(global::Pchp.Core.Dynamic.BinderFactory.InstanceFunction("close", global::Pchp.Core.Utilities.Helpers.EmptyRuntimeTypeHandle, typeof(void).TypeHandle));
-		public static global::Pchp.Core.PhpValue cz(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object? @this, global::System.RuntimeTypeHandle callerType) => (global::Pchp.Core.PhpValue)cy(ctx, locals, @this, callerType);
+		public static global::Pchp.Core.PhpValue MainValue(global::Pchp.Core.Context ctx, global::Pchp.Core.PhpArray locals, object? @this, global::System.RuntimeTypeHandle callerType) => (global::Pchp.Core.PhpValue)Main(ctx, locals, @this, callerType);
 	}
 	#endregion
 }

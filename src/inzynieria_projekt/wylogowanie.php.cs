@@ -13,7 +13,7 @@ namespace inzynieria_projekt
         /// <param name="this">Current <c>$this</c> pointer or <c>null</c> reference.</param>
         /// <param name="callerType">Late static type of class context.</param>
         /// <returns>Usually <c>1</c>.</returns>
-        public static long df(Pchp.Core.Context ctx, Pchp.Core.PhpArray locals, object @this, System.RuntimeTypeHandle callerType)
+        public static long Main(Pchp.Core.Context ctx, Pchp.Core.PhpArray locals, object @this, System.RuntimeTypeHandle callerType)
         {
             ctx.OnInclude<wylogowanie_php>();
             Pchp.Library.Session.session_start(ctx, default(Pchp.Core.PhpArray));
@@ -21,6 +21,6 @@ namespace inzynieria_projekt
             Pchp.Library.Web.header(ctx, ("Location: index.php"), true, default(int));
             return 1L;
         }
-        public static PhpValue dg(Context ctx, PhpArray locals, object @this, System.RuntimeTypeHandle callerType) => df(ctx, locals, @this, callerType);
+        public static PhpValue MainValue(Context ctx, PhpArray locals, object @this, System.RuntimeTypeHandle callerType) => Main(ctx, locals, @this, callerType);
     }
 }
