@@ -14,12 +14,12 @@ namespace inzynieria_projekt
     [Script("fantastyka.php", 637917691834883198L)]
     public abstract class fantastyka_php
     {
-        private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, bool>> Match0 = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, bool>>.Create(Pchp.Core.Dynamic.BinderFactory.GetField("connect_error", Helpers.EmptyRuntimeTypeHandle, typeof(bool).TypeHandle, Pchp.CodeAnalysis.Semantics.AccessMask.Read));
-        private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>> Concat0 = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>>.Create(Pchp.Core.Dynamic.BinderFactory.GetField("connect_error", Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle, Pchp.CodeAnalysis.Semantics.AccessMask.Read));
-        private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, IndirectLocal, PhpValue>> Query0 = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, IndirectLocal, PhpValue>>.Create(Pchp.Core.Dynamic.BinderFactory.InstanceFunction("query", Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle));
-        private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>> Match1 = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>>.Create(Pchp.Core.Dynamic.BinderFactory.GetField("num_rows", Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle, Pchp.CodeAnalysis.Semantics.AccessMask.Read));
-        private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>> ForeachEnumereee0 = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>>.Create(Pchp.Core.Dynamic.BinderFactory.InstanceFunction("fetch_assoc", Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle));
-        private static readonly CallSite<Action<CallSite, PhpValue, Context, CallerTypeParam>> Close0 = CallSite<Action<CallSite, PhpValue, Context, CallerTypeParam>>.Create(Pchp.Core.Dynamic.BinderFactory.InstanceFunction("close", Helpers.EmptyRuntimeTypeHandle, typeof(void).TypeHandle));
+        private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, bool>> connectErrorFlagSite = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, bool>>.Create(Pchp.Core.Dynamic.BinderFactory.GetField("connect_error", Helpers.EmptyRuntimeTypeHandle, typeof(bool).TypeHandle, Pchp.CodeAnalysis.Semantics.AccessMask.Read));
+        private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>> connectErrorSite = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>>.Create(Pchp.Core.Dynamic.BinderFactory.GetField("connect_error", Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle, Pchp.CodeAnalysis.Semantics.AccessMask.Read));
+        private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, IndirectLocal, PhpValue>> querySite = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, IndirectLocal, PhpValue>>.Create(Pchp.Core.Dynamic.BinderFactory.InstanceFunction("query", Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle));
+        private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>> numRowsSite = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>>.Create(Pchp.Core.Dynamic.BinderFactory.GetField("num_rows", Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle, Pchp.CodeAnalysis.Semantics.AccessMask.Read));
+        private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>> fetchAssocSite = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>>.Create(Pchp.Core.Dynamic.BinderFactory.InstanceFunction("fetch_assoc", Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle));
+        private static readonly CallSite<Action<CallSite, PhpValue, Context, CallerTypeParam>> closeSite = CallSite<Action<CallSite, PhpValue, Context, CallerTypeParam>>.Create(Pchp.Core.Dynamic.BinderFactory.InstanceFunction("close", Helpers.EmptyRuntimeTypeHandle, typeof(void).TypeHandle));
 
         public static long Main(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle self)
         {
@@ -30,21 +30,21 @@ namespace inzynieria_projekt
             locals.SetItemValue(new IntStringKey("password"), (PhpValue)(""));
             locals.SetItemValue(new IntStringKey("dbname"), (PhpValue)("inzynieria"));
             locals.SetItemValue(new IntStringKey("conn"), PhpValue.FromClass(new Peachpie.Library.MySql.MySqli.mysqli(ctx, ((PhpHashtable)locals)["servername"].AsString(ctx), ((PhpHashtable)locals)["username"].AsString(ctx), ((PhpHashtable)locals)["password"].AsString(ctx), ((PhpHashtable)locals)["dbname"].AsString(ctx), -1, null, 0)));
-            if (Match0.Target(Match0, ((PhpHashtable)locals)["conn"], ctx, new CallerTypeParam(self)))
+            if (connectErrorFlagSite.Target(connectErrorFlagSite, ((PhpHashtable)locals)["conn"], ctx, new CallerTypeParam(self)))
             {
                 var messageBlob = new PhpString.Blob(2);
                 messageBlob.Add("Connection failed: ");
-                messageBlob.Add(Concat0.Target(Concat0, ((PhpHashtable)locals)["conn"], ctx, new CallerTypeParam(self)), ctx);
+                messageBlob.Add(connectErrorSite.Target(connectErrorSite, ((PhpHashtable)locals)["conn"], ctx, new CallerTypeParam(self)), ctx);
                 var message = new PhpString(messageBlob);
                 throw new ScriptDiedException((PhpValue)message);
             }
             locals.SetItemValue(new IntStringKey("sql"), (PhpValue)("SELECT * FROM ksiazki"));
-            locals.SetItemValue(new IntStringKey("result"), Query0.Target(Query0, ((PhpHashtable)locals)["conn"], ctx, new CallerTypeParam(self), new IndirectLocal(locals, "sql")));
-            if (Comparison.Compare(Match1.Target(Match1, ((PhpHashtable)locals)["result"], ctx, new CallerTypeParam(self)), 0L) > 0)
+            locals.SetItemValue(new IntStringKey("result"), querySite.Target(querySite, ((PhpHashtable)locals)["conn"], ctx, new CallerTypeParam(self), new IndirectLocal(locals, "sql")));
+            if (Comparison.Compare(numRowsSite.Target(numRowsSite, ((PhpHashtable)locals)["result"], ctx, new CallerTypeParam(self)), 0L) > 0)
             {
                 while (true)
                 {
-                    PhpValue row = ForeachEnumereee0.Target(ForeachEnumereee0, ((PhpHashtable)locals)["result"], ctx, new CallerTypeParam(self));
+                    PhpValue row = fetchAssocSite.Target(fetchAssocSite, ((PhpHashtable)locals)["result"], ctx, new CallerTypeParam(self));
                     locals.SetItemValue(new IntStringKey("row"), row);
                     if (!row.ToBoolean())
                         break;
@@ -66,7 +66,7 @@ namespace inzynieria_projekt
             {
                 Operators.Echo("0 results", ctx);
             }
-            Close0.Target(Close0, ((PhpHashtable)locals)["conn"], ctx, new CallerTypeParam(self));
+            closeSite.Target(closeSite, ((PhpHashtable)locals)["conn"], ctx, new CallerTypeParam(self));
             Operators.Echo(" \n  </div>\n\n</div>", ctx);
             return 1L;
         }

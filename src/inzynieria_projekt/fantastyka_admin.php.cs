@@ -14,9 +14,9 @@ namespace inzynieria_projekt
     [Script("fantastyka_admin.php", 637918506703749598L)]
     public abstract class fantastyka_admin_php
     {
-        private static readonly CallSite<Action<CallSite, PhpValue, Context, CallerTypeParam, IndirectLocal>> Query0 = CallSite<Action<CallSite, PhpValue, Context, CallerTypeParam, IndirectLocal>>.Create(Pchp.Core.Dynamic.BinderFactory.InstanceFunction("query", Helpers.EmptyRuntimeTypeHandle, typeof(void).TypeHandle));
-        private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, string, PhpValue>> Query1 = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, string, PhpValue>>.Create(Pchp.Core.Dynamic.BinderFactory.InstanceFunction("query", Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle));
-        private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>> ForeachEnumereee0 = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>>.Create(Pchp.Core.Dynamic.BinderFactory.InstanceFunction("fetch_row", Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle));
+        private static readonly CallSite<Action<CallSite, PhpValue, Context, CallerTypeParam, IndirectLocal>> deleteQuerySite = CallSite<Action<CallSite, PhpValue, Context, CallerTypeParam, IndirectLocal>>.Create(Pchp.Core.Dynamic.BinderFactory.InstanceFunction("query", Helpers.EmptyRuntimeTypeHandle, typeof(void).TypeHandle));
+        private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, string, PhpValue>> selectQuerySite = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, string, PhpValue>>.Create(Pchp.Core.Dynamic.BinderFactory.InstanceFunction("query", Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle));
+        private static readonly CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>> fetchRowSite = CallSite<Func<CallSite, PhpValue, Context, CallerTypeParam, PhpValue>>.Create(Pchp.Core.Dynamic.BinderFactory.InstanceFunction("fetch_row", Helpers.EmptyRuntimeTypeHandle, typeof(PhpValue).TypeHandle));
 
         public static long Main(Context ctx, PhpArray locals, object @this, RuntimeTypeHandle self)
         {
@@ -38,15 +38,15 @@ namespace inzynieria_projekt
             {
                 string deleteSql = Pchp.Library.Strings.sprintf(ctx, "DELETE FROM ksiazki WHERE KsiazkaID = %d", new PhpValue[]{((PhpHashtable)ctx.Post)["KsiazkaID"]});
                 locals.SetItemValue(new IntStringKey("sql"), deleteSql != null ? (PhpValue)deleteSql : PhpValue.False);
-                Query0.Target(Query0, ((PhpHashtable)locals)["mysqli"], ctx, new CallerTypeParam(self), new IndirectLocal(locals, "sql"));
+                deleteQuerySite.Target(deleteQuerySite, ((PhpHashtable)locals)["mysqli"], ctx, new CallerTypeParam(self), new IndirectLocal(locals, "sql"));
 
                 Pchp.Library.Web.header(ctx, "Location: fantastyka_admin.php", true, 0);
             }
-            locals.SetItemValue(new IntStringKey("result"), Query1.Target(Query1, ((PhpHashtable)locals)["mysqli"], ctx, new CallerTypeParam(self), ("SELECT tytul, autor, KsiazkaID FROM ksiazki ")));
+            locals.SetItemValue(new IntStringKey("result"), selectQuerySite.Target(selectQuerySite, ((PhpHashtable)locals)["mysqli"], ctx, new CallerTypeParam(self), ("SELECT tytul, autor, KsiazkaID FROM ksiazki ")));
             Operators.Echo("<table><tr>\n  <th>Tytuł</th>\n  <th>Autor</th>\n  \n  <th> </th>\n  <th> </th>\n</tr>", ctx);
             while (true)
             {
-                PhpValue row = ForeachEnumereee0.Target(ForeachEnumereee0, ((PhpHashtable)locals)["result"], ctx, new CallerTypeParam(self));
+                PhpValue row = fetchRowSite.Target(fetchRowSite, ((PhpHashtable)locals)["result"], ctx, new CallerTypeParam(self));
                 locals.SetItemValue(new IntStringKey("row"), row);
                 if (!row.ToBoolean())
                     break;

@@ -36,7 +36,7 @@ namespace inzynieria_projekt
 
             if (Operators.offsetExists(ctx.Post, ("UserID")))
             {
-                locals.SetItemValue(new IntStringKey("sql"), (Pchp.Library.Strings.sprintf(ctx, ("DELETE FROM users WHERE UserID = %d"), ((PhpHashtable)(ctx.Post))["UserID"]) is string tmp_0 ? (PhpValue)(tmp_0) : (PhpValue.False)));
+                locals.SetItemValue(new IntStringKey("sql"), (Pchp.Library.Strings.sprintf(ctx, ("DELETE FROM users WHERE UserID = %d"), ((PhpHashtable)(ctx.Post))["UserID"]) is string deleteSql ? (PhpValue)(deleteSql) : (PhpValue.False)));
                 deleteQuerySite.Target(deleteQuerySite, ((PhpHashtable)(locals))["mysqli"], ctx, new Pchp.Core.Dynamic.CallerTypeParam(callerType), new Pchp.Core.IndirectLocal(locals, ("sql")));
                 // The page's name is sent percent-encoded, as a Location header holds ASCII alone.
                 Pchp.Library.Web.header(ctx, ("Location: u%C5%BCytkownicy.php"), true, default(int));
